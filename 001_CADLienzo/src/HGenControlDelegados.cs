@@ -1,0 +1,3 @@
+namespace CADLienzo {
+	public delegate void MensajeDel(string cadena);
+}
