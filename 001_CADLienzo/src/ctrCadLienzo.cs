@@ -71,7 +71,6 @@ namespace CADLienzo {
 		public ctrHerramientas HerrActual;
 
 		public CtrCadLienzo() {
-			InitializeComponent();
 			Conv = new ObjConversion(96, -96);
 
 			this.DoubleBuffered = true;
@@ -80,6 +79,7 @@ namespace CADLienzo {
 			LReferencias = new Referencias();
 			LReferencias.lstCapas = lstCapas;
 			LReferencias.Conv = Conv;
+			InitializeComponent();
 		}
 
 		private void CtrCadLienzo_Load(object sender, EventArgs e) {

@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Primitivas;
 using System.Xml;
 using System.Windows.Forms;
-using Dibujo;
 
 namespace CADLienzo
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Primitivas;
 using System.Xml;
 using System.Windows.Forms;
-using Dibujo;
 
 namespace CADLienzo
 {
@@ -63,7 +61,7 @@ namespace CADLienzo
             puntoInicial.CalCoordDispositivo(Conv);
             puntoFinal.CalCoordDispositivo(Conv);
             Centro = new objGraficoPunto();
-            Centro.punto = Primitivas.Geometria.PuntoMedio(puntoInicial.punto, puntoFinal.punto, decimales);
+            Centro.punto = Geometria.PuntoMedio(puntoInicial.punto, puntoFinal.punto, decimales);
             Centro.CalCoordDispositivo(Conv);
         }
         public void CargaParametros(PointF centro, float radio)

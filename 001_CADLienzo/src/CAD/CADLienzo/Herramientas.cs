@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CADLienzo.Geometria;
 using System.Drawing;
 
 namespace CADLienzo
@@ -383,7 +382,7 @@ namespace CADLienzo
                 objGraficoPunto p2 = (objGraficoPunto)lstobjgr[0];
                 objCirculo l = new objCirculo();
 
-                float radio = Geometria.Geometria.Distancia2Puntos(p2.punto, puntoTemp.punto,decimales);
+                float radio = Geometria.Distancia2Puntos(p2.punto, puntoTemp.punto,decimales);
                 l.CargaParametros(puntoTemp.punto, radio);
                 l.color = Color.White;
                 lstobjgr.Add(l);
@@ -409,7 +408,7 @@ namespace CADLienzo
             {
                 objCirculo l = new objCirculo();
                 estatus = 0;
-                float radio = Geometria.Geometria.Distancia2Puntos(p.punto, puntoTemp.punto,decimales);
+                float radio = Geometria.Distancia2Puntos(p.punto, puntoTemp.punto,decimales);
                 l.CargaParametros(puntoTemp.punto, radio);
                 lstObjGrafico.Clear();
                 lstObjGrafico.Add(l);
@@ -450,8 +449,8 @@ namespace CADLienzo
                 PointF p;
                 float radio;                
                 objCirculo cirTemp = new objCirculo();
-                p = Geometria.Geometria.PuntoMedio(objp.punto, puntoTemp.punto, decimales);
-                radio = Geometria.Geometria.Distancia2Puntos(p, objp.punto, decimales);
+                p = Geometria.PuntoMedio(objp.punto, puntoTemp.punto, decimales);
+                radio = Geometria.Distancia2Puntos(p, objp.punto, decimales);
                 cirTemp.CargaParametros(p, radio);
                 cirTemp.color = Color.White;
                 return cirTemp;
@@ -532,11 +531,11 @@ namespace CADLienzo
                 objCirculo cirTemp = new objCirculo();
                 rt1 = new GRecta(puntoTemp.punto, puntoTemp2.punto);
                 rp1 = new GRecta(puntoTemp2.punto, objp.punto);
-                rt2 = rt1.Perpendicular(Geometria.Geometria.PuntoMedio(puntoTemp.punto, puntoTemp2.punto, decimales));
-                rp2 = rp1.Perpendicular(Geometria.Geometria.PuntoMedio(puntoTemp2.punto, objp.punto, decimales));
-                if (Geometria.Geometria.GInterseccionRectaRecta(rt2, rp2, ref  p))
+                rt2 = rt1.Perpendicular(Geometria.PuntoMedio(puntoTemp.punto, puntoTemp2.punto, decimales));
+                rp2 = rp1.Perpendicular(Geometria.PuntoMedio(puntoTemp2.punto, objp.punto, decimales));
+                if (Geometria.GInterseccionRectaRecta(rt2, rp2, ref  p))
                 {
-                    radio = Geometria.Geometria.Distancia2Puntos(p, objp.punto,decimales);
+                    radio = Geometria.Distancia2Puntos(p, objp.punto,decimales);
                     cirTemp.CargaParametros(p, radio);
                     cirTemp.color = Color.White;
                     return cirTemp;

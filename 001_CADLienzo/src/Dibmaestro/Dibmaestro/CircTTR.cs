@@ -203,13 +203,13 @@ namespace CADLienzo
         public void CalculaCirculosLL(float radio)
         {
             objLinea Ln1, Ln2;
-            Geometria.GRecta rln1, rln2;
-            Geometria.GCirculo[] CircSol = null;
+            GRecta rln1, rln2;
+            GCirculo[] CircSol = null;
             Ln1 = (objLinea)Temp1;
             Ln2 = (objLinea)Temp2;
             
-            rln1 = new Geometria.GRecta(Ln1.puntoInicial.punto, Ln1.puntoFinal.punto);
-            rln2 = new Geometria.GRecta(Ln2.puntoInicial.punto, Ln2.puntoFinal.punto);
+            rln1 = new GRecta(Ln1.puntoInicial.punto, Ln1.puntoFinal.punto);
+            rln2 = new GRecta(Ln2.puntoInicial.punto, Ln2.puntoFinal.punto);
 
             if (Geometria.GCirculoTangenteA2Lineas(rln1, rln2, radio, ref CircSol, decimales))
             {
@@ -226,9 +226,9 @@ namespace CADLienzo
         public void CalculaCirculoLC(float radio,bool t)
         {
             objLinea Ln;
-            Geometria.GCirculo Gcrc;
-            Geometria.GRecta rln;
-            Geometria.GCirculo[] CircSol = null;
+            GCirculo Gcrc;
+            GRecta rln;
+            GCirculo[] CircSol = null;
  
       
             if (t)
@@ -242,7 +242,7 @@ namespace CADLienzo
                 Ln = (objLinea)Temp1;
             }
             
-            rln = new Geometria.GRecta(Ln.puntoInicial.punto, Ln.puntoFinal.punto);
+            rln = new GRecta(Ln.puntoInicial.punto, Ln.puntoFinal.punto);
         
             if (Geometria.GCirculoTangenteLineaCirculo(rln,Gcrc,radio,ref CircSol,decimales))
             {
@@ -256,20 +256,20 @@ namespace CADLienzo
             else Fin(false);
         }
 
-        public Geometria.GCirculo ObtenGcirculo(objGrafico Temp)
+        public GCirculo ObtenGcirculo(objGrafico Temp)
         {
             
-            Geometria.GCirculo GCrc = null;
+            GCirculo GCrc = null;
            
             if (Temp.tipo == TipoObjetoGrafico.CIRCULO)
             {
                 objCirculo crc = (objCirculo)Temp;
-                GCrc = new Geometria.GCirculo(crc.Radio, crc.Centro.punto);
+                GCrc = new GCirculo(crc.Radio, crc.Centro.punto);
             }
             else
             {
                 objArco arc = (objArco)Temp;
-                GCrc = new Geometria.GCirculo(arc.radio, arc.centro.punto);
+                GCrc = new GCirculo(arc.radio, arc.centro.punto);
             }
 
 
@@ -277,8 +277,8 @@ namespace CADLienzo
         }
         public void CalculaCirculoCC(float radio)
         {
-            Geometria.GCirculo Gcrc1, Gcrc2;
-            Geometria.GCirculo[] CircSol = null;
+            GCirculo Gcrc1, Gcrc2;
+            GCirculo[] CircSol = null;
 
             Gcrc1 = ObtenGcirculo(Temp1);
             Gcrc2 = ObtenGcirculo(Temp2);
