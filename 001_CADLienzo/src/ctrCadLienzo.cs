@@ -252,7 +252,7 @@ namespace CADLienzo {
 				this.Width=1;
 			if(this.Height == 0)
 				this.Height=1;
-			lienzo = new Bitmap(this.Width, this.Height, PixelFormat.Format16bppRgb555);
+			lienzo = new Bitmap(this.Width, this.Height, PixelFormat.Format32bppRgb);
 
 			CalculaCoordenadasDispositivo();
 		}

@@ -598,4 +598,96 @@ namespace CADLienzo
             }
         }                    
     }
+    public class ctrHerrArco3P : ctrHerramientas
+    {
+        public override event HerramientaDelegate1 FinalizaHerramienta;
+        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+        public override event MensajeDel MuestraMensaje;
+        private objGraficoPunto puntoTemp;
+        private objGraficoPunto puntoTemp2;
+        public override void IniciaHerramienta()
+        {
+            ctrHerrPunto hp = new ctrHerrPunto();
+            lst.Clear();
+            lst.Add(hp);
+            estatus = 0;
+            HerramientaActual = 0;
+            Ajuste = true;
+            CargaHerramienta();
+        }
+
+        public override void m_MuestraMensaje(string Mensaje)
+        {
+            string s = "";
+            if (estatus == 0)
+                s = "Arco Punto Inicial:";
+            if (estatus == 1)
+                s = "Arco Punto Medio:";
+            if (estatus == 2)
+                s = "Arco Punto Final:";
+            MuestraMensaje(s + Mensaje);
+        }
+        private objArco CalculaArco(objGraficoPunto objp)
+        {
+                objArco arcTemp = new objArco();
+                if (arcTemp.CargaParametros(puntoTemp.punto, puntoTemp2.punto, objp.punto))
+                {
+                    arcTemp.color = Color.White;
+                    return arcTemp;
+                }
+                return null;
+        }
+        protected override void m_AgregaObjetoTemporal(List<objGrafico> lstobjgr, string capa)
+        {
+            objGraficoPunto p2 = (objGraficoPunto)lstobjgr[0];
+            if (estatus == 1)
+            {
+                lstobjgr.Add(puntoTemp);
+            }
+            if (estatus == 2)
+            {
+                objArco arcTemp = CalculaArco(p2);
+                if (arcTemp != null)
+                    lstobjgr.Add(arcTemp);
+                lstobjgr.Add(puntoTemp);
+                lstobjgr.Add(puntoTemp2);
+            }
+            AgregaObjetoTemporal(lstobjgr, capa);
+        }
+        protected override void m_FinalizaHerramienta(List<objGrafico> lstobjgr, string capa)
+        {
+            DescargaHerramienta();
+            objGraficoPunto p = (objGraficoPunto)lstobjgr[0];
+            if (estatus == 0)
+            {
+                estatus++;
+                puntoTemp = p;
+                puntoTemp.color = Color.White;
+                CargaHerramienta();
+            }
+            else if (estatus == 1)
+            {
+                estatus++;
+                puntoTemp2 = p;
+                puntoTemp2.color = Color.White;
+                CargaHerramienta();
+            }
+            else
+            {
+                objArco arcTemp = CalculaArco(p);
+                if (arcTemp != null)
+                {
+                    lstObjGrafico.Clear();
+                    lstObjGrafico.Add(arcTemp);
+                    MuestraMensaje("Comando");
+                    FinalizaHerramienta(lstObjGrafico, capa);
+                }
+                else
+                {
+                    MuestraMensaje("Los tres puntos estan en linea");
+                    CargaHerramienta();
+                }
+            }
+        }
+    }
 }
