@@ -64,17 +64,17 @@ namespace InventA.Tests
 
     public class HerramientasTests
     {
-        static string Txt(PointF p)
+        internal static string Txt(PointF p)
         {
             return FormattableString.Invariant($"{Math.Round(p.X, 2)};{Math.Round(p.Y, 2)}");
         }
 
-        static string Txt(objLinea l)
+        internal static string Txt(objLinea l)
         {
             return Txt(l.puntoInicial.punto) + "-" + Txt(l.puntoFinal.punto);
         }
 
-        static string Txt(objArco a)
+        internal static string Txt(objArco a)
         {
             return Txt(a.centro.punto) + FormattableString.Invariant($" r{a.radio} {Math.Round(a.anguloinicial, 1)}+{Math.Round(a.anguloavance, 1)}");
         }

@@ -86,7 +86,7 @@ namespace ControlExtenders
 				Location = p;
 		}
 
-		// Saca el control de su padre y lo pone en esta ventana, en la posición del ratón
+		// Saca el control de su padre y lo pone en esta ventana, en la posición del ratón sin tocar los bordes
 		private void Flota(Point p)
 		{
 			Control c = dockState.Container;
@@ -95,9 +95,10 @@ namespace ControlExtenders
 			if (dockState.Splitter != null) dockState.Splitter.Visible = false;
 			c.Dock = DockStyle.Fill;
 			Controls.Add(c);
+			Rectangle area = host.RectangleToScreen(host.ClientRectangle);
 			moviendo = true;
 			ClientSize = tam;
-			Location = p;
+			Location = new Point(Math.Max(area.Left + 1, Math.Min(p.X, area.Right - Width - 1)), Math.Max(area.Top + 1, Math.Min(p.Y, area.Bottom - Height - 1)));
 			moviendo = false;
 			flotando = true;
 			Show(host);

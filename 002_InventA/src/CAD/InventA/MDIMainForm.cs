@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Security.Principal;
-using InventA.Properties;
 using ControlExtenders;
 using CADLienzo;
 using System.IO;
@@ -1698,6 +1697,7 @@ namespace InventA
 			if (result==DialogResult.OK) 
 			{
 				printDocument1.PrinterSettings = printDialog1.PrinterSettings;
+				printDocument1.PrintController = new StandardPrintController(); // la vista previa de Mono deja su controlador
 				printDocument1.Print(); 
 			}
 		}
