@@ -52,9 +52,19 @@ namespace InventA.Tests
                 Assert.Equal(((objCapa)p.Lienzo.lstCapas[0]).IDCapa, p.Lienzo.lstCapas.capaActual);
                 Assert.Equal(1, p.Control<DataGridView>("dgvCapas").Rows.Count);
 
+                FrmLienzo primero = p.Dibujo;
                 p.Nuevo();
                 Assert.Equal("Documento2", p.Dibujo.Text);
                 Assert.Equal(2, p.Ventana.MdiChildren.Length);
+
+                p.Dibujo.Close();
+                primero.Activate();
+                Application.DoEvents();
+                Assert.Same(primero, p.Dibujo);
+                primero.Close();
+                Application.DoEvents();
+                Assert.Null(p.Dibujo);
+                Assert.Equal(0, p.Control<DataGridView>("dgvCapas").Rows.Count);
             }
         }
 

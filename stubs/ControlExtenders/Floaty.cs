@@ -22,7 +22,9 @@ namespace ControlExtenders
 		private bool dockOnInside = true;
 		private bool flotando = false;
 		private bool moviendo = false;
+		private bool arrastrando = false;
 		private Point inicioArrastre;
+		private Size agarre;
 
 		public event EventHandler Docking;
 
@@ -69,13 +71,13 @@ namespace ControlExtenders
 
 		private void handle_MouseDown(object sender, MouseEventArgs e)
 		{
-			if (e.Button == MouseButtons.Left)
-				inicioArrastre = dockState.Handle.PointToScreen(e.Location);
+			arrastrando = e.Button == MouseButtons.Left;
+			inicioArrastre = dockState.Handle.PointToScreen(e.Location);
 		}
 
 		private void handle_MouseMove(object sender, MouseEventArgs e)
 		{
-			if (e.Button != MouseButtons.Left) return;
+			if (e.Button != MouseButtons.Left || !arrastrando) return;
 			Point p = dockState.Handle.PointToScreen(e.Location);
 			if (!flotando)
 			{
@@ -83,25 +85,26 @@ namespace ControlExtenders
 				Flota(p);
 			}
 			else if (Visible)
-				Location = p;
+				Location = Control.MousePosition - agarre;
 		}
 
 		// Saca el control de su padre y lo pone en esta ventana, en la posición del ratón sin tocar los bordes
 		private void Flota(Point p)
 		{
 			Control c = dockState.Container;
-			Size tam = c.Size;
+			Size tam = c is ToolStrip ? c.PreferredSize : c.Size;
 			dockState.OrgDockHost.Controls.Remove(c);
 			if (dockState.Splitter != null) dockState.Splitter.Visible = false;
 			c.Dock = DockStyle.Fill;
 			Controls.Add(c);
 			Rectangle area = host.RectangleToScreen(host.ClientRectangle);
+			flotando = true;
 			moviendo = true;
 			ClientSize = tam;
-			Location = new Point(Math.Max(area.Left + 1, Math.Min(p.X, area.Right - Width - 1)), Math.Max(area.Top + 1, Math.Min(p.Y, area.Bottom - Height - 1)));
-			moviendo = false;
-			flotando = true;
 			Show(host);
+			Location = new Point(Math.Max(area.Left + 5, Math.Min(p.X, area.Right - Width - 5)), Math.Max(area.Top + 5, Math.Min(p.Y, area.Bottom - Height - 5)));
+			agarre = new Size(p.X - Location.X, p.Y - Location.Y);
+			moviendo = false;
 		}
 
 		// Devuelve el control a su padre, acoplado en el lado dado, y avisa con Docking
@@ -110,6 +113,7 @@ namespace ControlExtenders
 			Control c = dockState.Container;
 			Control padre = dockState.OrgDockHost;
 			flotando = false;
+			arrastrando = false;
 			Hide();
 			Controls.Remove(c);
 			c.Dock = lado;
@@ -134,6 +138,7 @@ namespace ControlExtenders
 			if (!flotando || moviendo || !Visible) return;
 			Rectangle area = host.RectangleToScreen(host.ClientRectangle);
 			Rectangle b = Bounds;
+			if (!b.IntersectsWith(area)) return;
 			if (b.Left <= area.Left) Acopla(DockStyle.Left);
 			else if (b.Right >= area.Right) Acopla(DockStyle.Right);
 			else if (b.Top <= area.Top) Acopla(DockStyle.Top);
