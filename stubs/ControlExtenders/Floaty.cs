@@ -88,7 +88,7 @@ namespace ControlExtenders
 				Location = Control.MousePosition - agarre;
 		}
 
-		// Saca el control de su padre y lo pone en esta ventana, en la posición del ratón sin tocar los bordes
+		// Saca el control de su padre y lo pone en esta ventana, con el centro del asa bajo el ratón
 		private void Flota(Point p)
 		{
 			Control c = dockState.Container;
@@ -103,6 +103,8 @@ namespace ControlExtenders
 			ClientSize = tam;
 			Show(host);
 			Location = new Point(Math.Max(area.Left + 5, Math.Min(p.X, area.Right - Width - 5)), Math.Max(area.Top + 5, Math.Min(p.Y, area.Bottom - Height - 5)));
+			Point centro = dockState.Handle.PointToScreen(new Point(dockState.Handle.Width / 2, dockState.Handle.Height / 2));
+			Location += new Size(p.X - centro.X, p.Y - centro.Y);
 			agarre = new Size(p.X - Location.X, p.Y - Location.Y);
 			moviendo = false;
 		}
