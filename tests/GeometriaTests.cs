@@ -60,9 +60,38 @@ namespace InventA.Tests
             Assert.True(Geometria.GCirculoTangenteA2Lineas(new GRecta(new PointF(0, 0), new PointF(10, 0)), new GRecta(new PointF(0, 0), new PointF(0, 10)), 1, ref sol, 3));
             Assert.Equal(new[] { "-1,-1", "-1,1", "1,-1", "1,1" }, sol.Select(c => c.H + "," + c.K).OrderBy(s => s, StringComparer.Ordinal).ToArray());
 
+            // Las rectas del que llama no cambian: una segunda llamada da lo mismo
+            GRecta h = new GRecta(new PointF(0, 1), new PointF(10, 1)), v = new GRecta(new PointF(2, 0), new PointF(2, 10));
+            Geometria.GCirculoTangenteA2Lineas(h, v, 1, ref sol, 3);
+            string[] primera = sol.Select(c => c.H + "," + c.K).OrderBy(s => s, StringComparer.Ordinal).ToArray();
+            Assert.Equal(new[] { "1,0", "1,2", "3,0", "3,2" }, primera);
+            Geometria.GCirculoTangenteA2Lineas(h, v, 1, ref sol, 3);
+            Assert.Equal(primera, sol.Select(c => c.H + "," + c.K).OrderBy(s => s, StringComparer.Ordinal).ToArray());
+
             sol = null;
             Assert.False(Geometria.GCirculoTangenteA2Lineas(new GRecta(new PointF(0, 0), new PointF(10, 0)), new GRecta(new PointF(0, 5), new PointF(10, 5)), 1, ref sol, 3));
             Assert.Null(sol);
+        }
+
+        [Fact]
+        public void CirculoTangenteLineaCirculo_a_ambos_lados_y_sin_cambiar_la_recta()
+        {
+            GCirculo[] sol = null;
+            GRecta recta = new GRecta(new PointF(-10, 0), new PointF(10, 0));
+            Assert.True(Geometria.GCirculoTangenteLineaCirculo(recta, new GCirculo(1, new PointF(0, 0)), 5, ref sol, 3));
+            Assert.Equal(new[] { "-3.317,-5", "-3.317,5", "3.317,-5", "3.317,5" }, sol.Select(c => FormattableString.Invariant($"{c.H},{c.K}")).OrderBy(s => s, StringComparer.Ordinal).ToArray());
+            Assert.Equal(0f, recta.c);
+        }
+
+        [Fact]
+        public void CirculoTangenteA2Circulos_no_cambia_los_circulos()
+        {
+            GCirculo[] sol = null;
+            GCirculo c0 = new GCirculo(1, new PointF(0, 0)), c1 = new GCirculo(1, new PointF(4, 0));
+            Assert.True(Geometria.GCirculoTangenteA2Circulos(c0, c1, 1, ref sol, 3));
+            Assert.Contains(sol, c => c.H == 2 && c.K == 0);
+            Assert.Equal(1f, c0.Radio);
+            Assert.Equal(1f, c1.Radio);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using CADLienzo;
 using Xunit;
 
@@ -52,6 +53,9 @@ namespace InventA.Tests
             Assert.Equal(id, b.IDCapa);
             Assert.Equal(1, capas.IndexCapa("2"));
             Assert.Equal("", capas.CapaIndex(2));
+
+            // Capas creadas seguidas, en el mismo milisegundo, tienen ID distintos
+            Assert.Equal(5, Enumerable.Range(0, 3).Select(i => capas.AgregaCapa("C" + i, true, true, Color.Red, false)).Concat(new[] { id, "2" }).Distinct().Count());
         }
 
         [Fact]

@@ -125,6 +125,18 @@ namespace InventA.Tests
                 doc.Load(otra);
                 Assert.Equal(2, doc.SelectNodes("/LANVENOR/OBJCapa/OBJLinea").Count);
                 Assert.Equal(otra, p.Dibujo.NombreArchivo);
+
+                // Si no se puede escribir, Guardar y Guardar como lo dicen
+                File.Delete(otra);
+                Directory.CreateDirectory(otra);
+                p.Contesta(() => p.Clic("EbtnSalvar"), f => { Programa.Boton(f, "OK"); return true; });
+                p.Contesta(() => p.Clic("btnSalvarComo"), f =>
+                {
+                    if (Programa.Mensaje(f) != null) Programa.Boton(f, "OK");
+                    else Programa.Archivo(f, Path.Combine(ruta, "x.jcd"), "Save");
+                    return true;
+                });
+                Assert.Equal(2, p.Dialogos.Count(f => Programa.Mensaje(f) != null));
             }
         }
 
@@ -178,6 +190,10 @@ namespace InventA.Tests
         {
             using (Programa p = new Programa())
             {
+                // Sin dibujo no hay nada que imprimir
+                p.Contesta(() => { p.Clic("vistaPreviaToolStripMenuItem"); p.Clic("EbtnImprimir"); }, f => { f.BeginInvoke(new Action(f.Close)); return true; });
+                Assert.Empty(p.Dialogos);
+
                 p.Nuevo();
                 Linea(p, "1,1", "4,5");
                 objLinea linea = p.Objetos<objLinea>()[0];
@@ -364,6 +380,15 @@ namespace InventA.Tests
                 p.Pulsa(4, 7);
                 p.Pulsa(6, 5);
                 Assert.Equal(new[] { "4;5 r2" }, p.Objetos<objCirculo>().Select(Txt));
+
+                // Tres puntos alineados: la herramienta sigue pidiendo el tercero
+                p.Clic("tdbtnCirculo3p");
+                p.Pulsa(1, 1);
+                p.Pulsa(2, 2);
+                p.Pulsa(3, 3);
+                Assert.Single(p.Objetos<objCirculo>());
+                p.Pulsa(3, 1);
+                Assert.Equal(new[] { "4;5 r2", "2;1 r1" }, p.Objetos<objCirculo>().Select(Txt));
             }
         }
 

@@ -30,6 +30,8 @@ namespace CADLienzo
 			objc.visible= visible;
 			objc.color= c;
 			objc.IDCapa =Ahora.Year.ToString()+Ahora.DayOfYear.ToString().PadLeft(3,'0')+Ahora.Hour.ToString().PadLeft(2,'0')+Ahora.Minute.ToString().PadLeft(2,'0')+Ahora.Second.ToString().PadLeft(2,'0')+Ahora.Millisecond.ToString().PadLeft(3,'0');
+			while (this.IndexCapa(objc.IDCapa) >= 0)
+				objc.IDCapa = (long.Parse(objc.IDCapa) + 1).ToString();
 			if (Inicio)
 				this.Insert(0,objc);
 			else 

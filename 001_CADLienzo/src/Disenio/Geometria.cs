@@ -165,9 +165,9 @@ namespace CADLienzo
             if (Math.Round(d, decimales) == 0) { return false; }
             k = 1 / d;
 
-            // Cambiamos el signo de l0.c y l1.c
-            l0.c = l0.c * -1;
-            l1.c = l1.c * -1;
+            // Cambiamos el signo de l0.c y l1.c, en copias para no cambiar las rectas del que llama
+            l0 = new GRecta() { a = l0.a, b = l0.b, c = l0.c * -1 };
+            l1 = new GRecta() { a = l1.a, b = l1.b, c = l1.c * -1 };
 
             Circulos = new GCirculo[4];
 
@@ -211,7 +211,7 @@ namespace CADLienzo
             {
                 P[i] = new PointF();
             }
-            l0.c = l0.c * -1;
+            l0 = new GRecta() { a = l0.a, b = l0.b, c = l0.c * -1 };
             t = 0;
             e = l0.c + l0.b * C.H + l0.a * C.K;
             g = radio * (float)Math.Sqrt(l0.a * l0.a + l0.b * l0.b);
@@ -232,7 +232,7 @@ namespace CADLienzo
             CirculoAux.Radio = C.Radio - radio;
             t = GInterseccionRectaCirculo(CirculoAux, l0, ref P[x], ref P[x + 1], decimales);
             x = x + t;
-
+            i = x; // soluciones de la primera paralela, con el signo y
 
             q = e - g;
             //Cuando q es negativo hubo error, soluciones de distinto punto
@@ -250,7 +250,7 @@ namespace CADLienzo
             for (j = 0; j < x; j++)
             {
                 Circulos[j] = new GCirculo(radio, new PointF());
-                if (j < 4)
+                if (j < i)
                     sumador = y;
                 else
                     sumador = s;
@@ -279,6 +279,8 @@ namespace CADLienzo
             }
             ref0 = 0;
             ref1 = 0;
+            C0 = new GCirculo(C0.Radio, new PointF(C0.H, C0.K));
+            C1 = new GCirculo(C1.Radio, new PointF(C1.H, C1.K));
             C0.Radio += radio;
             C1.Radio += radio;
 

@@ -593,6 +593,11 @@ namespace CADLienzo
                             MuestraMensaje("Comando");
                             FinalizaHerramienta(lstObjGrafico, capa);                
                         }
+                        else
+                        {
+                            MuestraMensaje("Los tres puntos estan en linea");
+                            CargaHerramienta();
+                        }
                     }
                 }
             }

@@ -1620,7 +1620,10 @@ namespace InventA
 					frmactual.NombreArchivo = NombreArchivo;
 					frmactual.Text = NombreArchivo;
 				}
-				catch {}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message);
+				}
 			}
 		}
 
@@ -1685,12 +1688,16 @@ namespace InventA
 					frmactual.NombreArchivo = NombreArchivo;
 					frmactual.Text = NombreArchivo;
 				}
-				catch {}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message);
+				}
 			}
 		}
 
 		private void imprimirToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
+			if (frmactual == null) return;
 			DialogResult result = printDialog1.ShowDialog();
 
 			// If the result is OK then print the document.
@@ -1712,6 +1719,7 @@ namespace InventA
 
 		private void vistaPreviaToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
+			if (frmactual == null) return;
 			printPreviewDialog1.ShowDialog();  
 		}
 
