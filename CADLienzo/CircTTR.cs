@@ -16,9 +16,9 @@ namespace CADLienzo
         public ObjConversion Conv;
         public CtrCadLienzo Cadl;
 
-        private event HerramientaDelegate1 finalizaHerramientaEvt;
+        private event HerramientaDelegate finalizaHerramientaEvt;
 
-        public override event HerramientaDelegate1 FinalizaHerramienta
+        public override event HerramientaDelegate FinalizaHerramienta
         {
             add
             {
@@ -30,9 +30,9 @@ namespace CADLienzo
             }//of event
         }
 
-        private event HerramientaDelegate1 agregaObjetoTemporalEvt;
+        private event HerramientaDelegate agregaObjetoTemporalEvt;
 
-        public override event HerramientaDelegate1 AgregaObjetoTemporal
+        public override event HerramientaDelegate AgregaObjetoTemporal
         {
             add
             {
@@ -337,9 +337,9 @@ namespace CADLienzo
         public ObjConversion Conv;
         public CtrCadLienzo Cadl;
 
-        private event HerramientaDelegate1 finalizaHerramientaEvt;
+        private event HerramientaDelegate finalizaHerramientaEvt;
 
-        public override event HerramientaDelegate1 FinalizaHerramienta
+        public override event HerramientaDelegate FinalizaHerramienta
         {
             add
             {
@@ -351,9 +351,9 @@ namespace CADLienzo
             }//of event
         }
 
-        private event HerramientaDelegate1 agregaObjetoTemporalEvt;
+        private event HerramientaDelegate agregaObjetoTemporalEvt;
 
-        public override event HerramientaDelegate1 AgregaObjetoTemporal
+        public override event HerramientaDelegate AgregaObjetoTemporal
         {
             add
             {
@@ -537,9 +537,9 @@ namespace CADLienzo
         public ObjConversion Conv;
         public CtrCadLienzo Cadl;
 
-        private event HerramientaDelegate1 finalizaHerramientaEvt;
+        private event HerramientaDelegate finalizaHerramientaEvt;
 
-        public override event HerramientaDelegate1 FinalizaHerramienta
+        public override event HerramientaDelegate FinalizaHerramienta
         {
             add
             {
@@ -551,9 +551,9 @@ namespace CADLienzo
             }//of event
         }
 
-        private event HerramientaDelegate1 agregaObjetoTemporalEvt;
+        private event HerramientaDelegate agregaObjetoTemporalEvt;
 
-        public override event HerramientaDelegate1 AgregaObjetoTemporal
+        public override event HerramientaDelegate AgregaObjetoTemporal
         {
             add
             {

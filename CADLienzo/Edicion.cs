@@ -12,8 +12,8 @@ namespace CADLienzo
         public ObjConversion Conv;
         public CtrCadLienzo Cadl;
 
-        public override event HerramientaDelegate1 FinalizaHerramienta;
-        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+        public override event HerramientaDelegate FinalizaHerramienta;
+        public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
 
         public override void IniciaHerramienta()
@@ -128,8 +128,8 @@ namespace CADLienzo
         public ObjConversion Conv;
         public CtrCadLienzo Cadl;
 
-        public override event HerramientaDelegate1 FinalizaHerramienta;
-        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+        public override event HerramientaDelegate FinalizaHerramienta;
+        public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
 
         public override void IniciaHerramienta()
@@ -206,8 +206,8 @@ namespace CADLienzo
         public ObjConversion Conv;
         public CtrCadLienzo Cadl;
 
-        public override event HerramientaDelegate1 FinalizaHerramienta;
-        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+        public override event HerramientaDelegate FinalizaHerramienta;
+        public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
 
         public override void IniciaHerramienta()

@@ -13,8 +13,8 @@ namespace CADLienzo
         protected List<objGrafico> lstObjGrafico = new List<objGrafico>();
         public abstract void IniciaHerramienta();
         public abstract void m_MuestraMensaje(string Mensaje);
-        public abstract event HerramientaDelegate1 FinalizaHerramienta;
-        public abstract event HerramientaDelegate1 AgregaObjetoTemporal;
+        public abstract event HerramientaDelegate FinalizaHerramienta;
+        public abstract event HerramientaDelegate AgregaObjetoTemporal;
         public abstract event MensajeDel MuestraMensaje;
         
         public virtual void MouseDown(PointF p)
@@ -73,22 +73,22 @@ namespace CADLienzo
         public void CargaHerramienta()
         {
             ctrHerramientas ch = lst[HerramientaActual];
-            ch.AgregaObjetoTemporal += new HerramientaDelegate1(m_AgregaObjetoTemporal);
-            ch.FinalizaHerramienta += new HerramientaDelegate1(m_FinalizaHerramienta);
+            ch.AgregaObjetoTemporal += new HerramientaDelegate(m_AgregaObjetoTemporal);
+            ch.FinalizaHerramienta += new HerramientaDelegate(m_FinalizaHerramienta);
             ch.MuestraMensaje += new MensajeDel(m_MuestraMensaje);
             ch.IniciaHerramienta();
         }
         public void DescargaHerramienta()
         {
             ctrHerramientas ch = lst[HerramientaActual];
-            ch.AgregaObjetoTemporal -= new HerramientaDelegate1(m_AgregaObjetoTemporal);
-            ch.FinalizaHerramienta -= new HerramientaDelegate1(m_FinalizaHerramienta);
+            ch.AgregaObjetoTemporal -= new HerramientaDelegate(m_AgregaObjetoTemporal);
+            ch.FinalizaHerramienta -= new HerramientaDelegate(m_FinalizaHerramienta);
             ch.MuestraMensaje -= new MensajeDel(m_MuestraMensaje);
         }
     }
     public class ctrHerrPunto : ctrHerramientas
-    {               public override event HerramientaDelegate1 FinalizaHerramienta;
-        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+    {               public override event HerramientaDelegate FinalizaHerramienta;
+        public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
         private objGraficoPunto PuntoTemp = new objGraficoPunto();
 
@@ -134,8 +134,8 @@ namespace CADLienzo
     }
     public class ctrHerrSelObj : ctrHerramientas
     {
-        public override event HerramientaDelegate1 FinalizaHerramienta;
-        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+        public override event HerramientaDelegate FinalizaHerramienta;
+        public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
         private objGraficoPunto PuntoTemp = new objGraficoPunto();
         private objRectangulo objRec = new objRectangulo();
@@ -205,8 +205,8 @@ namespace CADLienzo
     }
     public class ctrHerrLinea : ctrHerramientas
     {
-        public override event HerramientaDelegate1 FinalizaHerramienta;
-        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+        public override event HerramientaDelegate FinalizaHerramienta;
+        public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
         private objGraficoPunto puntoTemp;
 
@@ -271,8 +271,8 @@ namespace CADLienzo
     }
     public class ctrHerrRectangulo : ctrHerramientas
     {
-        public override event HerramientaDelegate1 FinalizaHerramienta;
-        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+        public override event HerramientaDelegate FinalizaHerramienta;
+        public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
         private objGraficoPunto puntoTemp;
         public override void IniciaHerramienta()
@@ -335,8 +335,8 @@ namespace CADLienzo
     }
     public class ctrHerrCirculoPR : ctrHerramientas
     {
-        public override event HerramientaDelegate1 FinalizaHerramienta;
-        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+        public override event HerramientaDelegate FinalizaHerramienta;
+        public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
 
         private objGraficoPunto puntoTemp;
@@ -393,8 +393,8 @@ namespace CADLienzo
         protected override void m_FinalizaHerramienta(List<objGrafico> lstobjgr,  string capa)
         {
             ctrHerramientas ch = lst[HerramientaActual];
-            ch.AgregaObjetoTemporal -= new HerramientaDelegate1(m_AgregaObjetoTemporal);
-            ch.FinalizaHerramienta -= new HerramientaDelegate1(m_FinalizaHerramienta);
+            ch.AgregaObjetoTemporal -= new HerramientaDelegate(m_AgregaObjetoTemporal);
+            ch.FinalizaHerramienta -= new HerramientaDelegate(m_FinalizaHerramienta);
             ch.MuestraMensaje -= new MensajeDel(m_MuestraMensaje);
             objGraficoPunto p = (objGraficoPunto)lstobjgr[0];
             if (estatus == 0)
@@ -419,8 +419,8 @@ namespace CADLienzo
     }
     public class ctrHerrCirculo2P : ctrHerramientas
     {
-        public override event HerramientaDelegate1 FinalizaHerramienta;
-        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+        public override event HerramientaDelegate FinalizaHerramienta;
+        public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
         private objGraficoPunto puntoTemp;
 
@@ -495,8 +495,8 @@ namespace CADLienzo
     }
     public class ctrHerrCirculo3P : ctrHerramientas
     {
-        public override event HerramientaDelegate1 FinalizaHerramienta;
-        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+        public override event HerramientaDelegate FinalizaHerramienta;
+        public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
         private objGraficoPunto puntoTemp;
         private objGraficoPunto puntoTemp2;
@@ -605,8 +605,8 @@ namespace CADLienzo
     }
     public class ctrHerrArco3P : ctrHerramientas
     {
-        public override event HerramientaDelegate1 FinalizaHerramienta;
-        public override event HerramientaDelegate1 AgregaObjetoTemporal;
+        public override event HerramientaDelegate FinalizaHerramienta;
+        public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
         private objGraficoPunto puntoTemp;
         private objGraficoPunto puntoTemp2;

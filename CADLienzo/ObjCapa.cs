@@ -225,7 +225,7 @@ namespace CADLienzo
 		public abstract void Dibuja(Graphics e,ObjConversion Conv);
 		public abstract void CalCoordDispositivo(ObjConversion Conv);
 		public abstract objGrafico Giro(PointF EjeGiro,float angulo,int decimales);
-		public abstract XmlElement CreateNode(XmlDocument PAdre);
+		public abstract XmlElement CreateNode(XmlDocument Padre);
 	}
 
 	/*
@@ -243,12 +243,12 @@ namespace CADLienzo
 			objGraficoPunto objpnt = new objGraficoPunto(Geometria.GiraPunto(punto,Ejegiro,angulo,decimales));
 			return objpnt;
 		}
-		public override XmlElement CreateNode(XmlDocument PAdre)
+		public override XmlElement CreateNode(XmlDocument Padre)
 		{
-			XmlElement xmlpunto = PAdre.CreateElement("OBJPunto");
-			XmlAttribute xmlatX = PAdre.CreateAttribute("X");
-			XmlAttribute xmlatY = PAdre.CreateAttribute("Y");
-			XmlAttribute xmlatID = PAdre.CreateAttribute("ID");
+			XmlElement xmlpunto = Padre.CreateElement("OBJPunto");
+			XmlAttribute xmlatX = Padre.CreateAttribute("X");
+			XmlAttribute xmlatY = Padre.CreateAttribute("Y");
+			XmlAttribute xmlatID = Padre.CreateAttribute("ID");
 
 			xmlatX.Value = punto.X.ToString();
 			xmlatY.Value = punto.Y.ToString();
@@ -313,17 +313,17 @@ namespace CADLienzo
 			objLinea ln =new objLinea(ip,fp);
 			return ln;
 		}
-		public override XmlElement CreateNode(XmlDocument PAdre)
+		public override XmlElement CreateNode(XmlDocument Padre)
 		{
-			XmlElement xmlObjetos = PAdre.CreateElement("OBJLinea");
-			XmlAttribute xmlatID = PAdre.CreateAttribute("ID");
+			XmlElement xmlObjetos = Padre.CreateElement("OBJLinea");
+			XmlAttribute xmlatID = Padre.CreateAttribute("ID");
 			
 			xmlatID.Value = ID.ToString();
 
 			xmlObjetos.Attributes.Append(xmlatID);
 			
-			xmlObjetos.AppendChild(puntoInicial.CreateNode(PAdre));
-			xmlObjetos.AppendChild(puntoFinal.CreateNode(PAdre));
+			xmlObjetos.AppendChild(puntoInicial.CreateNode(Padre));
+			xmlObjetos.AppendChild(puntoFinal.CreateNode(Padre));
 
 			return xmlObjetos;
 		}		

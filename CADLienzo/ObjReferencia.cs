@@ -89,14 +89,14 @@ namespace CADLienzo
         // Devuelve los puntos reales más extremos derecha e izquierda (arriba y abajo) respecto a un punto 
         public objGraficoPunto[] PuntoCercanoRecta(PointF P, int ID,  string Eje)
         {
-            objGraficoPunto[] P1P12 = new objGraficoPunto[2];
+            objGraficoPunto[] Cercanos = new objGraficoPunto[2];
             float PPDer = 0;
             float PPIzq = 0;
             float Dist = 0;
             bool Pder = true;
             bool Pizq = true;
 
-            bool[] Activas = this.CapasActivasF();
+            bool[] Activas = this.CapasActivas();
 
             foreach (ObjReferencia objr in PuntosRef)
             {
@@ -119,19 +119,19 @@ namespace CADLienzo
                     if (Dist < 0 && (Dist > PPDer || Pder))
                     {
                         PPDer = Dist;
-                        P1P12[0] = new objGraficoPunto(objr.puntoref.punto);
+                        Cercanos[0] = new objGraficoPunto(objr.puntoref.punto);
                         Pder = false;
                     }
 
                     if (Dist > 0 && (Dist < PPIzq || Pizq))
                     {
                         PPIzq = Dist;
-                        P1P12[1] = new objGraficoPunto(objr.puntoref.punto);
+                        Cercanos[1] = new objGraficoPunto(objr.puntoref.punto);
                         Pizq = false;
                     }
                 }
             }
-            return P1P12;
+            return Cercanos;
         }
 
         // Devuelve los puntos de Angulo más extremos derecha e izquierda de un ángulo respecto a otro
@@ -139,7 +139,7 @@ namespace CADLienzo
         // P es el último punto sin pasar de 360 a 0.
         public float[] PuntoCercanoCirculo(PointF Centro, PointF P,  int ID)
         {
-            float[] P1P = new float[2];
+            float[] Tramo = new float[2];
             float ADer = 0;
             float AIzq = 0;
             float VDer = 0;
@@ -149,7 +149,7 @@ namespace CADLienzo
             bool Pizq = true;
             int cont = 0;
 
-            bool[] Activas = this.CapasActivasF();
+            bool[] Activas = this.CapasActivas();
             a = Geometria.AnguloCentroPunto(Centro, P, decimales);
 
             foreach (ObjReferencia objr in PuntosRef)
@@ -198,21 +198,21 @@ namespace CADLienzo
 
             if (cont < 2)
             {
-                P1P[0] = 0;
-                P1P[1] = 360;
+                Tramo[0] = 0;
+                Tramo[1] = 360;
             }
             else
             {
-                P1P[0] = (float)Math.Round((a + AIzq), decimales);
-                P1P[1] = (float)Math.Round((ADer - AIzq), decimales);
+                Tramo[0] = (float)Math.Round((a + AIzq), decimales);
+                Tramo[1] = (float)Math.Round((ADer - AIzq), decimales);
             }
 
-            if (P1P[0] < 0)
+            if (Tramo[0] < 0)
             {
-                P1P[0] = (float)Math.Round((P1P[0] + P1P[1]), decimales);
-                P1P[1] = (float)Math.Round((-1 * P1P[1]), decimales);
+                Tramo[0] = (float)Math.Round((Tramo[0] + Tramo[1]), decimales);
+                Tramo[1] = (float)Math.Round((-1 * Tramo[1]), decimales);
             }
-            return P1P;
+            return Tramo;
         }
 
         public void Regenera()
@@ -341,7 +341,7 @@ namespace CADLienzo
         }
         #endregion
 
-        public bool[] CapasActivasF()
+        public bool[] CapasActivas()
         {
             bool[] Activas = new bool[lstCapas.Count];
             int i = 0;
@@ -357,7 +357,7 @@ namespace CADLienzo
 
         public bool AjustePuntosRef(ref PointF P, Point p, Point d)
         {
-            bool[] Activas = this.CapasActivasF();
+            bool[] Activas = this.CapasActivas();
 
             foreach (ObjReferencia objr in PuntosRef)
             {

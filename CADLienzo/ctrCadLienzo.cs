@@ -15,32 +15,32 @@ namespace CADLienzo {
 
 	public delegate void EventoPuntodel(PointF p);
 
-	public delegate void HerramientaDelegate1(List<objGrafico> obj, string capa);
+	public delegate void HerramientaDelegate(List<objGrafico> obj, string capa);
 
 	public partial class CtrCadLienzo : UserControl {
 		private IContainer components = null;
 		public Bitmap lienzo;
 		public bool Redibuja = true;
-		public bool ObJNuevo = false;
+		public bool ObjNuevo = false;
 		public PointF PR = new PointF(0, 0);
 
-		private EventoPuntodel bb;
+		private EventoPuntodel eventoNPuntoEvt;
 		public event EventoPuntodel EventoNPunto {
 			add {
-				bb += value;
+				eventoNPuntoEvt += value;
 			}
 			remove {
-				bb -= value;
+				eventoNPuntoEvt -= value;
 			}
 		}
 
-		private EventoPuntodel bc;
+		private EventoPuntodel coordenadaActualEvt;
 		public event EventoPuntodel CoordenadaActual {
 			add {
-				bc += value;
+				coordenadaActualEvt += value;
 			}
 			remove {
-				bc -= value;
+				coordenadaActualEvt -= value;
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace CADLienzo {
 				this.Invalidate();
 			}
 		}
-		public void SalvarXML(string ArCHIVO) {
+		public void SalvarXML(string Archivo) {
 			XmlDocument doc = new XmlDocument();
 
 			XmlElement apuntes = doc.CreateElement("LANVENOR");
@@ -161,7 +161,7 @@ namespace CADLienzo {
 			foreach(objCapa apunte in lstCapas) {
 				apuntes.AppendChild(apunte.CreateNode(doc));
 			}
-			doc.Save(ArCHIVO);
+			doc.Save(Archivo);
 			doc = null;
 		}
 		public void LoadFromXML(string Archivo) {
@@ -222,12 +222,12 @@ namespace CADLienzo {
 					DibujaGrid(tmpg, VentanaVista);
 
 				lstCapas.Dibuja(tmpg, Conv, false);
-				if(ObJNuevo) {
+				if(ObjNuevo) {
 					foreach(objGrafico og in objn) {//aqui agregar las referencias
 						LReferencias.AgregaObjeto(og);
 					}
 					LReferencias.Puntoref = false;
-					ObJNuevo = false;
+					ObjNuevo = false;
 				}
 				Redibuja = false;
 			}
@@ -344,7 +344,7 @@ namespace CADLienzo {
 			objtemp.Clear();
 			Redibuja = true;
 			if(objn.Count > 0) {
-				ObJNuevo = true;
+				ObjNuevo = true;
 			}
 			this.Invalidate();
 		}
@@ -363,7 +363,7 @@ namespace CADLienzo {
 			HerrActual = null;
 			Redibuja = true;
 			if(objn.Count > 0) {
-				ObJNuevo = true;
+				ObjNuevo = true;
 			}
 			this.Invalidate();
 		}
@@ -389,8 +389,8 @@ namespace CADLienzo {
 			if(PC.Y > AltoPaginaWorld)
 				PC.Y = (float)AltoPaginaWorld;
 
-			if(bc != null)
-				bc.Invoke(PC);
+			if(coordenadaActualEvt != null)
+				coordenadaActualEvt.Invoke(PC);
 
 			LReferencias.Puntoref = false;
 			if(HerrActual != null)
@@ -441,8 +441,8 @@ namespace CADLienzo {
 				if(origen == 2)
 					HerrActual.EntraPunto(P);
 				PR = P;
-				if(bb != null)
-					bb.Invoke(PR);
+				if(eventoNPuntoEvt != null)
+					eventoNPuntoEvt.Invoke(PR);
 			}
 		}
 		public void InsertEscalarHerr(float valor) {

@@ -19,7 +19,7 @@ namespace CADLienzo
         public float anguloavance = 0f;
         private float GDIanguloinicial;
         private float GDIanguloavance;
-        public override objGrafico Giro(PointF Ejegiro, float angulo, int decimlaes)
+        public override objGrafico Giro(PointF Ejegiro, float angulo, int decimales)
         {
             objArco oba;
             PointF ptoi = Geometria.GiraPunto(PAInicial.punto, Ejegiro, angulo, decimales);
@@ -31,19 +31,19 @@ namespace CADLienzo
 
 
         }
-        public override XmlElement CreateNode(XmlDocument PAdre)
+        public override XmlElement CreateNode(XmlDocument Padre)
         {
-            XmlElement ret = PAdre.CreateElement("OBJArco");
-            XmlAttribute ATRadio = PAdre.CreateAttribute("Radio");
-            XmlAttribute ATAngIni = PAdre.CreateAttribute("AnguloInicial");
-            XmlAttribute ATAngAv = PAdre.CreateAttribute("AnguloAvance");
-            XmlAttribute ID = PAdre.CreateAttribute("ID");
+            XmlElement ret = Padre.CreateElement("OBJArco");
+            XmlAttribute ATRadio = Padre.CreateAttribute("Radio");
+            XmlAttribute ATAngIni = Padre.CreateAttribute("AnguloInicial");
+            XmlAttribute ATAngAv = Padre.CreateAttribute("AnguloAvance");
+            XmlAttribute ID = Padre.CreateAttribute("ID");
             ID.Value = this.ID.ToString();
             ret.Attributes.Append(ID);
             ATRadio.Value = radio.ToString();
             ATAngIni.Value = anguloinicial.ToString();
             ATAngAv.Value = anguloavance.ToString();
-            ret.AppendChild(centro.CreateNode(PAdre));
+            ret.AppendChild(centro.CreateNode(Padre));
 
             ret.Attributes.Append(ATRadio);
             ret.Attributes.Append(ATAngIni);

@@ -11,11 +11,11 @@ namespace InventA
 	public class Editor : System.Windows.Forms.UserControl
 	{
 		public delegate void EntraEscalardel(float valor);
-		public delegate void Enterpointdel1(PointF p);
+		public delegate void Enterpointdel(PointF p);
 		public delegate void KeyPressdel(char C);
 
 		public event EntraEscalardel EnterEscalar;
-		public event Enterpointdel1 EnterPoint;
+		public event Enterpointdel EnterPoint;
 		public event KeyPressdel KeyP;
 
 		private System.Windows.Forms.TextBox txtHistoria;

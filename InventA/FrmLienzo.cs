@@ -42,8 +42,8 @@ namespace InventA
 
 		public void CargaHerramienta(ctrHerramientas herr)
 		{
-			herr.FinalizaHerramienta += new HerramientaDelegate1(ctrCadLienzo1.FinHerramienta);
-			herr.AgregaObjetoTemporal += new HerramientaDelegate1(ctrCadLienzo1.AgregaObjetoTemporal);
+			herr.FinalizaHerramienta += new HerramientaDelegate(ctrCadLienzo1.FinHerramienta);
+			herr.AgregaObjetoTemporal += new HerramientaDelegate(ctrCadLienzo1.AgregaObjetoTemporal);
 			herr.MuestraMensaje += new MensajeDel(((Main)MdiParent).editor1.MuestraMensaje);
 			ctrCadLienzo1.HerrActual = herr;
 			herr.IniciaHerramienta();

@@ -28,8 +28,8 @@ namespace InventA
 		private System.Windows.Forms.ToolStrip toolSEdicion;
 		private System.Windows.Forms.MenuStrip menuStrip1;
 		private System.Windows.Forms.ToolStripMenuItem archivoToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem ventanaToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem toolToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem lienzoToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem verToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem nuevoToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem abrirToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem guardarToolStripMenuItem;
@@ -38,10 +38,10 @@ namespace InventA
 		private System.Windows.Forms.ToolStripMenuItem gridToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem barraHerramientasToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem capasToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem commandosToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem comandosToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem estandarToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem dibujoToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem ediciònToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem barraEdicionToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem zoomInToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem zoomOutToolStripMenuItem;
 		private System.Windows.Forms.Button btnCerrarCapas;
@@ -62,7 +62,7 @@ namespace InventA
 		private System.Windows.Forms.ToolStripButton EbtnImprimir;
 		private System.Windows.Forms.ToolStripMenuItem vistaPreviaToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem ediciónToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem coToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem cortarToolStripMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
 		private System.Windows.Forms.ToolStripButton EbtnConfiguracion;
 		private System.Windows.Forms.ToolStripMenuItem copiarToolStripMenuItem;
@@ -262,18 +262,18 @@ namespace InventA
             this.vistaPreviaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.imprimirToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ediciónToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.coToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cortarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.copiarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pegarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.verToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.gridToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.barraHerramientasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.capasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.commandosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.comandosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.estandarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.dibujoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ediciònToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ventanaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.barraEdicionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.lienzoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.zoomInToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.zoomOutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.zoomToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -522,7 +522,7 @@ namespace InventA
             this.editor1.Size = new System.Drawing.Size(712, 103);
             this.editor1.TabIndex = 19;
             this.editor1.EnterEscalar += new InventA.Editor.EntraEscalardel(this.EntraEscalar);
-            this.editor1.EnterPoint += new InventA.Editor.Enterpointdel1(this.EntraPunto);
+            this.editor1.EnterPoint += new InventA.Editor.Enterpointdel(this.EntraPunto);
             this.editor1.KeyP += new InventA.Editor.KeyPressdel(this.editor1_KeyP);
             // 
             // btnCerrarComandos
@@ -930,7 +930,7 @@ namespace InventA
             this.tebtnBorradoP.Name = "tebtnBorradoP";
             this.tebtnBorradoP.Size = new System.Drawing.Size(38, 26);
             this.tebtnBorradoP.Text = "toolStripButton8";
-            this.tebtnBorradoP.Click += new System.EventHandler(this.toolStripButton8_Click);
+            this.tebtnBorradoP.Click += new System.EventHandler(this.tebtnBorradoP_Click);
             // 
             // toolStripSplitButton2
             // 
@@ -982,8 +982,8 @@ namespace InventA
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.archivoToolStripMenuItem,
             this.ediciónToolStripMenuItem,
-            this.toolToolStripMenuItem,
-            this.ventanaToolStripMenuItem});
+            this.verToolStripMenuItem,
+            this.lienzoToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
@@ -1057,19 +1057,19 @@ namespace InventA
             // ediciónToolStripMenuItem
             // 
             this.ediciónToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.coToolStripMenuItem,
+            this.cortarToolStripMenuItem,
             this.copiarToolStripMenuItem,
             this.pegarToolStripMenuItem});
             this.ediciónToolStripMenuItem.Name = "ediciónToolStripMenuItem";
             this.ediciónToolStripMenuItem.Size = new System.Drawing.Size(52, 20);
             this.ediciónToolStripMenuItem.Text = "Edición";
             // 
-            // coToolStripMenuItem
+            // cortarToolStripMenuItem
             // 
-            this.coToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("coToolStripMenuItem.Image")));
-            this.coToolStripMenuItem.Name = "coToolStripMenuItem";
-            this.coToolStripMenuItem.Size = new System.Drawing.Size(116, 22);
-            this.coToolStripMenuItem.Text = "Cortar";
+            this.cortarToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("cortarToolStripMenuItem.Image")));
+            this.cortarToolStripMenuItem.Name = "cortarToolStripMenuItem";
+            this.cortarToolStripMenuItem.Size = new System.Drawing.Size(116, 22);
+            this.cortarToolStripMenuItem.Text = "Cortar";
             // 
             // copiarToolStripMenuItem
             // 
@@ -1085,14 +1085,14 @@ namespace InventA
             this.pegarToolStripMenuItem.Size = new System.Drawing.Size(116, 22);
             this.pegarToolStripMenuItem.Text = "Pegar";
             // 
-            // toolToolStripMenuItem
+            // verToolStripMenuItem
             // 
-            this.toolToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.verToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.gridToolStripMenuItem,
             this.barraHerramientasToolStripMenuItem});
-            this.toolToolStripMenuItem.Name = "toolToolStripMenuItem";
-            this.toolToolStripMenuItem.Size = new System.Drawing.Size(35, 20);
-            this.toolToolStripMenuItem.Text = "Ver";
+            this.verToolStripMenuItem.Name = "verToolStripMenuItem";
+            this.verToolStripMenuItem.Size = new System.Drawing.Size(35, 20);
+            this.verToolStripMenuItem.Text = "Ver";
             // 
             // gridToolStripMenuItem
             // 
@@ -1108,10 +1108,10 @@ namespace InventA
             // 
             this.barraHerramientasToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.capasToolStripMenuItem,
-            this.commandosToolStripMenuItem,
+            this.comandosToolStripMenuItem,
             this.estandarToolStripMenuItem,
             this.dibujoToolStripMenuItem,
-            this.ediciònToolStripMenuItem});
+            this.barraEdicionToolStripMenuItem});
             this.barraHerramientasToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("barraHerramientasToolStripMenuItem.Image")));
             this.barraHerramientasToolStripMenuItem.Name = "barraHerramientasToolStripMenuItem";
             this.barraHerramientasToolStripMenuItem.Size = new System.Drawing.Size(178, 22);
@@ -1126,14 +1126,14 @@ namespace InventA
             this.capasToolStripMenuItem.Text = "Capas";
             this.capasToolStripMenuItem.Click += new System.EventHandler(this.MostrarHerramienta);
             // 
-            // commandosToolStripMenuItem
+            // comandosToolStripMenuItem
             // 
-            this.commandosToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("commandosToolStripMenuItem.Image")));
-            this.commandosToolStripMenuItem.Name = "commandosToolStripMenuItem";
-            this.commandosToolStripMenuItem.Size = new System.Drawing.Size(135, 22);
-            this.commandosToolStripMenuItem.Tag = "1";
-            this.commandosToolStripMenuItem.Text = "Comandos";
-            this.commandosToolStripMenuItem.Click += new System.EventHandler(this.MostrarHerramienta);
+            this.comandosToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("comandosToolStripMenuItem.Image")));
+            this.comandosToolStripMenuItem.Name = "comandosToolStripMenuItem";
+            this.comandosToolStripMenuItem.Size = new System.Drawing.Size(135, 22);
+            this.comandosToolStripMenuItem.Tag = "1";
+            this.comandosToolStripMenuItem.Text = "Comandos";
+            this.comandosToolStripMenuItem.Click += new System.EventHandler(this.MostrarHerramienta);
             // 
             // estandarToolStripMenuItem
             // 
@@ -1153,25 +1153,25 @@ namespace InventA
             this.dibujoToolStripMenuItem.Text = "Dibujo";
             this.dibujoToolStripMenuItem.Click += new System.EventHandler(this.MostrarHerramienta);
             // 
-            // ediciònToolStripMenuItem
+            // barraEdicionToolStripMenuItem
             // 
-            this.ediciònToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("ediciònToolStripMenuItem.Image")));
-            this.ediciònToolStripMenuItem.Name = "ediciònToolStripMenuItem";
-            this.ediciònToolStripMenuItem.Size = new System.Drawing.Size(135, 22);
-            this.ediciònToolStripMenuItem.Tag = "4";
-            this.ediciònToolStripMenuItem.Text = "Edición";
-            this.ediciònToolStripMenuItem.Click += new System.EventHandler(this.MostrarHerramienta);
+            this.barraEdicionToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("barraEdicionToolStripMenuItem.Image")));
+            this.barraEdicionToolStripMenuItem.Name = "barraEdicionToolStripMenuItem";
+            this.barraEdicionToolStripMenuItem.Size = new System.Drawing.Size(135, 22);
+            this.barraEdicionToolStripMenuItem.Tag = "4";
+            this.barraEdicionToolStripMenuItem.Text = "Edición";
+            this.barraEdicionToolStripMenuItem.Click += new System.EventHandler(this.MostrarHerramienta);
             // 
-            // ventanaToolStripMenuItem
+            // lienzoToolStripMenuItem
             // 
-            this.ventanaToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.lienzoToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.zoomInToolStripMenuItem,
             this.zoomOutToolStripMenuItem,
             this.zoomToolStripMenuItem,
             this.ajustePaginaToolStripMenuItem});
-            this.ventanaToolStripMenuItem.Name = "ventanaToolStripMenuItem";
-            this.ventanaToolStripMenuItem.Size = new System.Drawing.Size(49, 20);
-            this.ventanaToolStripMenuItem.Text = "Lienzo";
+            this.lienzoToolStripMenuItem.Name = "lienzoToolStripMenuItem";
+            this.lienzoToolStripMenuItem.Size = new System.Drawing.Size(49, 20);
+            this.lienzoToolStripMenuItem.Text = "Lienzo";
             // 
             // zoomInToolStripMenuItem
             // 
@@ -1210,63 +1210,63 @@ namespace InventA
             this.toolStripMenuItem2.Name = "toolStripMenuItem2";
             this.toolStripMenuItem2.Size = new System.Drawing.Size(114, 22);
             this.toolStripMenuItem2.Text = "10%";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+            this.toolStripMenuItem2.Click += new System.EventHandler(this.zoomPorcentaje_Click);
             // 
             // toolStripMenuItem3
             // 
             this.toolStripMenuItem3.Name = "toolStripMenuItem3";
             this.toolStripMenuItem3.Size = new System.Drawing.Size(114, 22);
             this.toolStripMenuItem3.Text = "20%";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+            this.toolStripMenuItem3.Click += new System.EventHandler(this.zoomPorcentaje_Click);
             // 
             // toolStripMenuItem4
             // 
             this.toolStripMenuItem4.Name = "toolStripMenuItem4";
             this.toolStripMenuItem4.Size = new System.Drawing.Size(114, 22);
             this.toolStripMenuItem4.Text = "40%";
-            this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+            this.toolStripMenuItem4.Click += new System.EventHandler(this.zoomPorcentaje_Click);
             // 
             // toolStripMenuItem5
             // 
             this.toolStripMenuItem5.Name = "toolStripMenuItem5";
             this.toolStripMenuItem5.Size = new System.Drawing.Size(114, 22);
             this.toolStripMenuItem5.Text = "60%";
-            this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+            this.toolStripMenuItem5.Click += new System.EventHandler(this.zoomPorcentaje_Click);
             // 
             // toolStripMenuItem6
             // 
             this.toolStripMenuItem6.Name = "toolStripMenuItem6";
             this.toolStripMenuItem6.Size = new System.Drawing.Size(114, 22);
             this.toolStripMenuItem6.Text = "80%";
-            this.toolStripMenuItem6.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+            this.toolStripMenuItem6.Click += new System.EventHandler(this.zoomPorcentaje_Click);
             // 
             // toolStripMenuItem7
             // 
             this.toolStripMenuItem7.Name = "toolStripMenuItem7";
             this.toolStripMenuItem7.Size = new System.Drawing.Size(114, 22);
             this.toolStripMenuItem7.Text = "100%";
-            this.toolStripMenuItem7.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+            this.toolStripMenuItem7.Click += new System.EventHandler(this.zoomPorcentaje_Click);
             // 
             // toolStripMenuItem8
             // 
             this.toolStripMenuItem8.Name = "toolStripMenuItem8";
             this.toolStripMenuItem8.Size = new System.Drawing.Size(114, 22);
             this.toolStripMenuItem8.Text = "200%";
-            this.toolStripMenuItem8.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+            this.toolStripMenuItem8.Click += new System.EventHandler(this.zoomPorcentaje_Click);
             // 
             // toolStripMenuItem9
             // 
             this.toolStripMenuItem9.Name = "toolStripMenuItem9";
             this.toolStripMenuItem9.Size = new System.Drawing.Size(114, 22);
             this.toolStripMenuItem9.Text = "300%";
-            this.toolStripMenuItem9.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+            this.toolStripMenuItem9.Click += new System.EventHandler(this.zoomPorcentaje_Click);
             // 
             // toolStripMenuItem10
             // 
             this.toolStripMenuItem10.Name = "toolStripMenuItem10";
             this.toolStripMenuItem10.Size = new System.Drawing.Size(114, 22);
             this.toolStripMenuItem10.Text = "400%";
-            this.toolStripMenuItem10.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
+            this.toolStripMenuItem10.Click += new System.EventHandler(this.zoomPorcentaje_Click);
             // 
             // ajustePaginaToolStripMenuItem
             // 
@@ -1455,7 +1455,7 @@ namespace InventA
 		}
 
 
-		private void toolStripButton8_Click(object sender, System.EventArgs e)
+		private void tebtnBorradoP_Click(object sender, System.EventArgs e)
 		{
 			if (frmactual != null)
 			{
@@ -1480,7 +1480,7 @@ namespace InventA
 
 		private int BuscaUltimoFormCont()
 		{
-			int Columna = 1;
+			int Siguiente = 1;
 			int contador;
 			
 			
@@ -1495,13 +1495,13 @@ namespace InventA
                         try
                         {
                             contador = Convert.ToInt32(titulo.Substring(9));
-                            if (contador >= Columna) Columna = contador + 1;
+                            if (contador >= Siguiente) Siguiente = contador + 1;
                         }
                         catch { }
                     }
                 }
 			}
-			return Columna;
+			return Siguiente;
 		}
 
 		private void txtGrid_TextChanged(object sender, System.EventArgs e)
@@ -1763,7 +1763,7 @@ namespace InventA
 			}
 		}
        
-		private void toolStripMenuItem7_Click(object sender, System.EventArgs e)
+		private void zoomPorcentaje_Click(object sender, System.EventArgs e)
 		{
 			 ToolStripMenuItem item =(ToolStripMenuItem) sender;
 			if (frmactual != null)
