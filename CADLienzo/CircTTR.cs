@@ -95,7 +95,7 @@ namespace CADLienzo
                 if (lstobjgr.Count > 0)
                 {
 
-                    if (lstobjgr.Count > 0) Temp1 = lstobjgr[0];
+                    Temp1 = lstobjgr[0];
 
                     Cadl.Redibuja = true;
                     Cadl.Invalidate();
@@ -109,7 +109,7 @@ namespace CADLienzo
             {
                 if (lstobjgr.Count > 0)
                 {
-                    if (lstobjgr.Count > 0) Temp2 = lstobjgr[0];
+                    Temp2 = lstobjgr[0];
 
                     Cadl.Redibuja = true;
                     Cadl.Invalidate();
@@ -123,7 +123,7 @@ namespace CADLienzo
 
         public override void MouseClick(System.Drawing.PointF p)
         {
-            if (!(!(estatus == 0 || estatus == 1) | HerramientaActual < 0)) lst[HerramientaActual].MouseClick(p);
+            if ((estatus == 0 || estatus == 1) && HerramientaActual >= 0) lst[HerramientaActual].MouseClick(p);
         }
 
         public void Fin(bool val)
@@ -326,11 +326,9 @@ namespace CADLienzo
     public class ctrHerrCopiaGiroSimple : ctrHerramientas
     {
 
-        objGrafico Temp1 = null;
         public ArrayListCapas lstCapas = new ArrayListCapas();
 
         protected System.Collections.Generic.List<objGrafico> lstTemp = new System.Collections.Generic.List<objGrafico>();
-        int IDC = 0;
         private objGraficoPunto EjeGiro;
 
 
@@ -422,7 +420,7 @@ namespace CADLienzo
                 if (lstobjgr.Count > 0)
                 {
 
-                    if (lstobjgr.Count > 0) lstTemp.Add(lstobjgr[0]);
+                    lstTemp.Add(lstobjgr[0]);
 
                     Cadl.Redibuja = true;
                     Cadl.Invalidate();
@@ -448,7 +446,7 @@ namespace CADLienzo
 
         public override void MouseClick(System.Drawing.PointF p)
         {
-            if (!(!(estatus == 0 || estatus == 1) | HerramientaActual < 0)) lst[HerramientaActual].MouseClick(p);
+            if ((estatus == 0 || estatus == 1) && HerramientaActual >= 0) lst[HerramientaActual].MouseClick(p);
         }
 
 
@@ -511,7 +509,7 @@ namespace CADLienzo
                 lstObjGrafico.Clear();
                 foreach (objGrafico ob in lstTemp)
                 {
-                    Temp = ob.Giro(EjeGiro.punto, (float)valor,decimales);
+                    Temp = ob.Giro(EjeGiro.punto, valor,decimales);
                     lstObjGrafico.Add(Temp);
                      ob.Seleccion = false;
                 }
@@ -526,11 +524,9 @@ namespace CADLienzo
     public class ctrHerrCopiaGiroArreglo : ctrHerramientas
     {
 
-        objGrafico Temp1 = null;
         public ArrayListCapas lstCapas = new ArrayListCapas();
 
         protected System.Collections.Generic.List<objGrafico> lstTemp = new System.Collections.Generic.List<objGrafico>();
-        int IDC = 0;
         private objGraficoPunto EjeGiro;
 
 
@@ -622,7 +618,7 @@ namespace CADLienzo
                 if (lstobjgr.Count > 0)
                 {
 
-                    if (lstobjgr.Count > 0) lstTemp.Add(lstobjgr[0]);
+                    lstTemp.Add(lstobjgr[0]);
 
                     Cadl.Redibuja = true;
                     Cadl.Invalidate();
@@ -648,7 +644,7 @@ namespace CADLienzo
 
         public override void MouseClick(System.Drawing.PointF p)
         {
-            if (!(!(estatus == 0 || estatus == 1) | HerramientaActual < 0)) lst[HerramientaActual].MouseClick(p);
+            if ((estatus == 0 || estatus == 1) && HerramientaActual >= 0) lst[HerramientaActual].MouseClick(p);
         }
 
         private float angulo;   

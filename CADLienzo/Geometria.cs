@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 
-using CADLienzo;
-
 namespace CADLienzo
 {
     #region Geometria
@@ -35,12 +33,12 @@ namespace CADLienzo
         {
             int Soluciones;
             float Discriminante = (float)Math.Round(b * b - 4 * a * c, decimales);
-            if (((decimal)(Math.Round((double)Discriminante, decimales)) >= (decimal)(-0.1)) &&
-                ((decimal)(Math.Round((double)Discriminante, decimales)) <= (decimal)(0.1)))
+            if (((decimal)(Math.Round(Discriminante, decimales)) >= (decimal)(-0.1)) &&
+                ((decimal)(Math.Round(Discriminante, decimales)) <= (decimal)(0.1)))
             { Discriminante = 0; }
-            if ((decimal)(Math.Round((double)Discriminante, decimales)) < 0)
+            if ((decimal)(Math.Round(Discriminante, decimales)) < 0)
                 return 0;
-            if ((decimal)(Math.Round((double)Discriminante, decimales)) == 0)
+            if ((decimal)(Math.Round(Discriminante, decimales)) == 0)
                 Soluciones = 1;
             else
                 Soluciones = 2;
@@ -52,17 +50,15 @@ namespace CADLienzo
 
         public static PointF GiraPunto(PointF punto, PointF Eje, float Angulo, int decimales)
         {
-            PointF P;
-            P = new PointF();
-            PointF PT;
-            PT = new PointF();
+            PointF P = new PointF();
+            PointF PT = new PointF();
             float AntR = (float)((Angulo * Math.PI) / 180);
 
             PT.X = punto.X - Eje.X;
             PT.Y = punto.Y - Eje.Y;
             P.X = (float)(PT.X * Math.Cos(AntR) - PT.Y * Math.Sin(AntR));
             P.Y = (float)(PT.X * Math.Sin(AntR) + PT.Y * Math.Cos(AntR));
-            P.X = (float)Math.Round((P.X + Eje.X), decimales); ;
+            P.X = (float)Math.Round((P.X + Eje.X), decimales);
             P.Y = (float)Math.Round((P.Y + Eje.Y), decimales);
 
             return P;
@@ -177,7 +173,7 @@ namespace CADLienzo
             }
             Circulos[0].H = (float)Math.Round(-((l1.a * (l0.c + dh) - l0.a * (l1.c + dk)) * k), decimales);
             Circulos[0].K = (float)Math.Round(((l1.b * (l0.c + dh) - l0.b * (l1.c + dk)) * k), decimales);
-            Circulos[1].H = (float)Math.Round(-((l1.a * (l0.c + dh) - l0.a * (l1.c - dk)) * k), decimales); ;
+            Circulos[1].H = (float)Math.Round(-((l1.a * (l0.c + dh) - l0.a * (l1.c - dk)) * k), decimales);
             Circulos[1].K = (float)Math.Round(((l1.b * (l0.c + dh) - l0.b * (l1.c - dk)) * k), decimales);
             Circulos[2].H = (float)Math.Round(-((l1.a * (l0.c - dh) - l0.a * (l1.c - dk)) * k), decimales);
             Circulos[2].K = (float)Math.Round(((l1.b * (l0.c - dh) - l0.b * (l1.c - dk)) * k), decimales);
@@ -425,8 +421,8 @@ namespace CADLienzo
                 }
                 p1.X = p1.X + circulo2.H;
                 p1.Y = p1.Y + circulo2.K;
-                if ((int)s == 2) { p2.X = p2.X + circulo2.H; p2.Y = p2.Y + circulo2.K; }
-                return (int)s;
+                if (s == 2) { p2.X = p2.X + circulo2.H; p2.Y = p2.Y + circulo2.K; }
+                return s;
             }
             else
             {
@@ -435,17 +431,17 @@ namespace CADLienzo
                 x1 = 0; x2 = 0;
                 s = Geometria.ECSegundoGrado(1 + (g * g), (2 * g * (e)), ((e * e) - (d * d)), ref x1, ref x2, decimales);
 
-                if ((int)s > 0)
+                if (s > 0)
                 {
-                    p1.X = (float)(e + g * x1 + circulo2.H);
-                    p1.Y = (float)(x1 + circulo2.K);
+                    p1.X = e + g * x1 + circulo2.H;
+                    p1.Y = x1 + circulo2.K;
                 }
-                if ((int)s > 1)
+                if (s > 1)
                 {
-                    p2.X = (float)(e + g * x2 + circulo2.H);
-                    p2.Y = (float)(x2 + circulo2.K);
+                    p2.X = e + g * x2 + circulo2.H;
+                    p2.Y = x2 + circulo2.K;
                 }
-                return (int)s;
+                return s;
             }
         }
     }

@@ -19,37 +19,37 @@ namespace CADLienzo
         
         public virtual void MouseDown(PointF p)
         {
-            if (!(HerramientaActual < 0))
+            if (HerramientaActual >= 0)
                 lst[HerramientaActual].MouseMove(p);
         }
 
         public virtual void MouseUp(PointF p)
         {
-            if (!(HerramientaActual < 0))
+            if (HerramientaActual >= 0)
                 lst[HerramientaActual].MouseMove(p);
         }
 
         public virtual void MouseClick(PointF p)
         {
-            if (!(HerramientaActual < 0))
+            if (HerramientaActual >= 0)
                 lst[HerramientaActual].MouseClick(p);
         }
 
         public virtual void MouseDoubleClick(PointF p)
         {
-            if (!(HerramientaActual < 0))
+            if (HerramientaActual >= 0)
                 lst[HerramientaActual].MouseMove(p);
         }
 
         public virtual void MouseMove(PointF p)
         {
-            if (!(HerramientaActual < 0))
+            if (HerramientaActual >= 0)
                 lst[HerramientaActual].MouseMove(p);
         }
 
         public virtual void EntraPunto(PointF p)
         {
-            if (!(HerramientaActual < 0))
+            if (HerramientaActual >= 0)
                 lst[HerramientaActual].EntraPunto(p);
         }
 
@@ -194,7 +194,7 @@ namespace CADLienzo
                         if (ObjInter.Interseccion(o2, obj1, ref lp,decimales) ||
                             ObjInter.Interseccion(o2, obj2, ref lp,decimales))
                         {
-                            o2.Seleccion = true; ;
+                            o2.Seleccion = true;
                             lstObjGrafico.Add(o2);
                         }
                     }
@@ -525,8 +525,7 @@ namespace CADLienzo
         private objCirculo CalculaCirculo(objGraficoPunto objp)
         {
                 GRecta rt1, rt2, rp1, rp2;
-                PointF p;
-                p = new PointF();
+                PointF p = new PointF();
                 float radio;
                 objCirculo cirTemp = new objCirculo();
                 rt1 = new GRecta(puntoTemp.punto, puntoTemp2.punto);

@@ -240,8 +240,7 @@ namespace CADLienzo
 		public override objGrafico Giro(PointF Ejegiro, float angulo,int decimales)
 		{
 
-			objGraficoPunto objpnt = new objGraficoPunto(Geometria.GiraPunto(punto,Ejegiro,angulo,decimales));
-			return objpnt;
+			return new objGraficoPunto(Geometria.GiraPunto(punto,Ejegiro,angulo,decimales));
 		}
 		public override XmlElement CreateNode(XmlDocument Padre)
 		{
@@ -310,8 +309,7 @@ namespace CADLienzo
 		{
 			PointF ip = Geometria.GiraPunto(puntoInicial.punto,Ejegiro,angulo,decimales);
 			PointF fp = Geometria.GiraPunto(puntoFinal.punto,Ejegiro,angulo,decimales);
-			objLinea ln =new objLinea(ip,fp);
-			return ln;
+			return new objLinea(ip,fp);
 		}
 		public override XmlElement CreateNode(XmlDocument Padre)
 		{
@@ -490,7 +488,6 @@ namespace CADLienzo
 			tmpValor = valor1;
 			valor1 = valor2;
 			valor2 = tmpValor;
-			return ;
 		}
 		public override void CalCoordDispositivo(ObjConversion Conv)
 		{

@@ -51,12 +51,12 @@ namespace CADLienzo {
 						factorY = (float)Math.Round((double)dpiY, decimales);
 						break;
 					case Unidades.cm:
-						factorX = (float)(Math.Round((double)dpiX / 2.54, decimales));
-						factorY = (float)(Math.Round((double)dpiY / 2.54, decimales));
+						factorX = (float)(Math.Round(dpiX / 2.54, decimales));
+						factorY = (float)(Math.Round(dpiY / 2.54, decimales));
 						break;
 					case Unidades.mm:
-						factorX = (float)(Math.Round((double)dpiX / 25.4, decimales));
-						factorY = (float)(Math.Round((double)dpiY / 25.4, decimales));
+						factorX = (float)(Math.Round(dpiX / 25.4, decimales));
+						factorY = (float)(Math.Round(dpiY / 25.4, decimales));
 						break;
 				}
 				CalculaLxy();
@@ -91,7 +91,7 @@ namespace CADLienzo {
 			return new Point((int)Math.Round(P.X * Lx, 0) + Tx, (int)Math.Round(P.Y * Ly, 0) + Ty);
 		}
 		public PointF ConvertPuntoToWorld(Point P) {
-			return new PointF((float)Math.Round((P.X - Tx) / (float)Lx, decimales), (float)Math.Round((P.Y - Ty) / (float)Ly, decimales));
+			return new PointF((float)Math.Round((P.X - Tx) / Lx, decimales), (float)Math.Round((P.Y - Ty) / Ly, decimales));
 		}
 		public float ConvertAnchoToWorld(int valor) {
 			return (float)Math.Round(valor / Math.Abs(Lx), decimales);

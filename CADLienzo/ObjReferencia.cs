@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using CADLienzo;
 
 namespace CADLienzo
 {
@@ -55,7 +54,6 @@ namespace CADLienzo
         public Referencias()
         {
             PuntosRef = new List<ObjReferencia>();
-            PuntosRef.Clear();
             Puntoref = false;
         }
 

@@ -162,7 +162,6 @@ namespace CADLienzo {
 				apuntes.AppendChild(apunte.CreateNode(doc));
 			}
 			doc.Save(Archivo);
-			doc = null;
 		}
 		public void LoadFromXML(string Archivo) {
 			XmlDocument doc = new XmlDocument();
@@ -376,10 +375,7 @@ namespace CADLienzo {
 		#region "Mouse"
 		private void CtrCadLienzo_MouseMove(object sender, MouseEventArgs e) {
 			Point P = new Point(e.X, e.Y);
-			PointF PC;
-			PC=new PointF();
-			
-			PC = CoordenadaDispAWorld(P);
+			PointF PC = CoordenadaDispAWorld(P);
 			if(PC.X < 0)
 				PC.X = 0;
 			if(PC.Y < 0)
@@ -413,11 +409,8 @@ namespace CADLienzo {
 		}
 		private void CtrCadLienzo_MouseClick(object sender, MouseEventArgs e) {
 			Point P = new Point(e.X, e.Y);
-			PointF PC;
-			PC=new PointF();
-			
-			PC = CoordenadaDispAWorld(P);
-			if(!(HerrActual == null))
+			PointF PC = CoordenadaDispAWorld(P);
+			if(HerrActual != null)
 				if(HerrActual.Ajuste) {
 					if(AjusteGrid) AjustaPunto(ref PC); else LReferencias.AjustePuntosRef(ref PC, CoordenadaDispAPagina(P), P);
 				}

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using System.Security.Principal;
 using ControlExtenders;
 using CADLienzo;
 using System.IO;
@@ -1487,7 +1486,7 @@ namespace InventA
 			System.Windows.Forms.Form[] tmpform =MdiChildren;  //All current MDI child Forms 
 			foreach(System.Windows.Forms.Form f in tmpform) 
 			{ 
-				string titulo = (string) f.Text;
+				string titulo = f.Text;
                 if (titulo.Length > 9)
                 {
                     if (titulo.Substring(0, 9).ToUpper() == "DOCUMENTO")
@@ -1826,7 +1825,7 @@ namespace InventA
 		{
 			if (frmactual != null)
 			{
-				ctrHerrCopiaGiroSimple herr = new ctrHerrCopiaGiroSimple();;
+				ctrHerrCopiaGiroSimple herr = new ctrHerrCopiaGiroSimple();
 				herr.Conv=frmactual.ctrCadLienzo1.Conv;
 				herr.lstCapas = frmactual.ctrCadLienzo1.lstCapas;
 				herr.Cadl = frmactual.ctrCadLienzo1;
