@@ -148,7 +148,7 @@ namespace CADLienzo
 
         public override void KeyP(char C)
         {
-            if (C == (char)27)
+            if (C == (char)Keys.Escape)
             {
                 Fin(false);
             }
@@ -157,12 +157,12 @@ namespace CADLienzo
 
                 if (estatus == 3)
                 {
-                    if (C == (char)13)
+                    if (C == (char)Keys.Enter)
                     {
                         ///Seleccion del circulo 
                         Fin(true);
                     }
-                    else if (C == (char)32)
+                    else if (C == (char)Keys.Space)
                     {
 
                         SeleccionaCirculo();
@@ -476,7 +476,7 @@ namespace CADLienzo
 
         public override void KeyP(char C)
         {
-            if (C == (char)27)
+            if (C == (char)Keys.Escape)
             {
                 Fin(false);
             }
@@ -485,7 +485,7 @@ namespace CADLienzo
 
                 if (estatus == 0)
                 {
-                    if (C == (char)13)
+                    if (C == (char)Keys.Enter)
                     {
                         estatus = 1;
                         HerramientaActual = 1;
@@ -674,7 +674,7 @@ namespace CADLienzo
 
         public override void KeyP(char C)
         {
-            if (C == (char)27)
+            if (C == (char)Keys.Escape)
             {
                 Fin(false);
             }
@@ -682,7 +682,7 @@ namespace CADLienzo
             {
                 if (estatus == 0)
                 {
-                    if (C == (char)13)
+                    if (C == (char)Keys.Enter)
                     {
                         estatus = 1;
                         HerramientaActual = 1;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace CADLienzo
 {
@@ -111,7 +112,7 @@ namespace CADLienzo
 
         public override void KeyP(char C)
         {
-            if (C == (char)27)
+            if (C == (char)Keys.Escape)
             {
                 lstObjGrafico.Clear();
                 Fin();
@@ -183,11 +184,11 @@ namespace CADLienzo
 
         public override void KeyP(char C)
         {
-            if (C == (char)27)
+            if (C == (char)Keys.Escape)
             {
                 Fin();
             }
-            else if (C == (char)13)
+            else if (C == (char)Keys.Enter)
             {
                 foreach (objGrafico ob in lstTemp)
                 {
@@ -323,7 +324,7 @@ namespace CADLienzo
 
         public override void KeyP(char C)
         {
-            if (C == (char)27)
+            if (C == (char)Keys.Escape)
             {
                 MuestraMensaje("Comando:");
                 FinalizaHerramienta(null, "");

@@ -289,7 +289,7 @@ namespace CADLienzo
 		{
 			this.CalCoordDispositivo(Conv);
 			
-			e.FillRectangle(new SolidBrush(Color.White),new Rectangle(this.Dpunto.X-2,this.Dpunto.Y-2,5,5));
+			e.FillRectangle(new SolidBrush(Color.White),new Rectangle(this.Dpunto.X-2,this.Dpunto.Y-2,ancho,ancho));
 		}
 		public override void CalCoordDispositivo(ObjConversion Conv)
 		{

@@ -70,17 +70,17 @@ namespace InventA
 		private void txtEntrada_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			string texto = txtEntrada.Text.Trim();
-			if (e.KeyChar == (char)13)
+			if (e.KeyChar == (char)Keys.Enter)
 			{
 				e.Handled = true;
 				txtEntrada.Clear();
 				Entra(texto);
 			}
-			else if (e.KeyChar == (char)27)
+			else if (e.KeyChar == (char)Keys.Escape)
 			{
 				e.Handled = true;
 				txtEntrada.Clear();
-				if (KeyP != null) KeyP((char)27);
+				if (KeyP != null) KeyP((char)Keys.Escape);
 			}
 			else if (e.KeyChar == ' ' && texto == "")
 			{
@@ -95,7 +95,7 @@ namespace InventA
 			float x, y;
 			if (texto == "")
 			{
-				if (KeyP != null) KeyP((char)13);
+				if (KeyP != null) KeyP((char)Keys.Enter);
 				return;
 			}
 			MuestraMensaje(texto);
