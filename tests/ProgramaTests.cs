@@ -12,7 +12,7 @@ using Xunit;
 
 namespace InventA.Tests
 {
-    // Una prueba por cada trabajo de ../shared/JOBS.md, a través de Main como lo une el programa
+    // Una prueba por cada trabajo del programa, a través de Main como lo une el programa
     public class ProgramaTests
     {
         static string Txt(objLinea l) { return HerramientasTests.Txt(l); }
@@ -27,7 +27,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J01_inicio_menus_barras_paneles_y_estado()
+        public void Inicio_menus_barras_paneles_y_estado()
         {
             using (Programa p = new Programa())
             {
@@ -39,7 +39,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J02_nuevo_abre_DocumentoN_con_una_capa_actual_en_el_panel()
+        public void Nuevo_abre_DocumentoN_con_una_capa_actual_en_el_panel()
         {
             using (Programa p = new Programa())
             {
@@ -69,7 +69,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J02_nuevo_rechaza_tamanios_vacios_no_numericos_o_no_positivos()
+        public void Nuevo_rechaza_tamanios_vacios_no_numericos_o_no_positivos()
         {
             using (Programa p = new Programa())
             {
@@ -98,7 +98,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J03_guardar_y_guardar_como_escriben_LANVENOR()
+        public void Guardar_y_guardar_como_escriben_LANVENOR()
         {
             using (Programa p = new Programa())
             {
@@ -141,7 +141,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J04_abrir_muestra_el_dibujo_sus_capas_y_la_primera_actual()
+        public void Abrir_muestra_el_dibujo_sus_capas_y_la_primera_actual()
         {
             using (Programa p = new Programa())
             {
@@ -168,7 +168,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J04_abrir_rechaza_un_archivo_que_no_es_LANVENOR()
+        public void Abrir_rechaza_un_archivo_que_no_es_LANVENOR()
         {
             using (Programa p = new Programa())
             {
@@ -186,7 +186,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J05_imprimir_y_vista_previa_dibujan_los_objetos_en_negro()
+        public void Imprimir_y_vista_previa_dibujan_los_objetos_en_negro()
         {
             using (Programa p = new Programa())
             {
@@ -231,7 +231,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J06_zoom_menus_y_botones_del_panel()
+        public void Zoom_menus_y_botones_del_panel()
         {
             using (Programa p = new Programa())
             {
@@ -254,7 +254,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J07_grid_tamanio_mostrar_y_ajustar()
+        public void Grid_tamanio_mostrar_y_ajustar()
         {
             using (Programa p = new Programa())
             {
@@ -279,7 +279,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J08_coordenadas_en_la_barra_de_estado()
+        public void Coordenadas_en_la_barra_de_estado()
         {
             using (Programa p = new Programa())
             {
@@ -290,7 +290,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J09_linea_de_comandos_mensajes_puntos_valores_y_teclas()
+        public void Linea_de_comandos_mensajes_puntos_valores_y_teclas()
         {
             using (Programa p = new Programa())
             {
@@ -313,7 +313,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J09_linea_de_comandos_rechaza_texto_que_no_es_punto_ni_valor()
+        public void Linea_de_comandos_rechaza_texto_que_no_es_punto_ni_valor()
         {
             using (Programa p = new Programa())
             {
@@ -328,7 +328,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J10_linea_con_vista_previa()
+        public void Linea_con_vista_previa()
         {
             using (Programa p = new Programa())
             {
@@ -344,7 +344,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J11_circulo_centro_y_punto()
+        public void Circulo_centro_y_punto()
         {
             using (Programa p = new Programa())
             {
@@ -357,7 +357,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J12_circulo_2_puntos()
+        public void Circulo_2_puntos()
         {
             using (Programa p = new Programa())
             {
@@ -370,7 +370,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J13_circulo_3_puntos()
+        public void Circulo_3_puntos()
         {
             using (Programa p = new Programa())
             {
@@ -393,7 +393,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J14_circulo_tangente_tangente_radio()
+        public void Circulo_tangente_tangente_radio()
         {
             using (Programa p = new Programa())
             {
@@ -422,7 +422,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J15_arco_3_puntos()
+        public void Arco_3_puntos()
         {
             using (Programa p = new Programa())
             {
@@ -436,7 +436,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J16_paralela()
+        public void Paralela()
         {
             using (Programa p = new Programa())
             {
@@ -450,7 +450,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J17_borrar()
+        public void Borrar()
         {
             using (Programa p = new Programa())
             {
@@ -466,7 +466,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J18_borrado_parcial()
+        public void Borrado_parcial()
         {
             using (Programa p = new Programa())
             {
@@ -480,7 +480,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J19_copia_con_giro_simple()
+        public void Copia_con_giro_simple()
         {
             using (Programa p = new Programa())
             {
@@ -496,7 +496,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J20_copia_con_giro_en_arreglo()
+        public void Copia_con_giro_en_arreglo()
         {
             using (Programa p = new Programa())
             {
@@ -513,7 +513,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J21_referencia_a_objeto_con_marca()
+        public void Referencia_a_objeto_con_marca()
         {
             using (Programa p = new Programa())
             {
@@ -532,7 +532,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J22_capas_nueva_actual_visible_activa_y_color()
+        public void Capas_nueva_actual_visible_activa_y_color()
         {
             using (Programa p = new Programa())
             {
@@ -562,7 +562,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J23_paneles_y_barras_ocultar_mostrar_flotar_y_acoplar()
+        public void Paneles_y_barras_ocultar_mostrar_flotar_y_acoplar()
         {
             using (Programa p = new Programa())
             {
@@ -601,7 +601,7 @@ namespace InventA.Tests
         }
 
         [Fact]
-        public void J24_rectangulo_de_la_biblioteca()
+        public void Rectangulo_de_la_biblioteca()
         {
             using (Programa p = new Programa())
             {
