@@ -87,7 +87,8 @@ namespace CADLienzo
         }
     }
     public class ctrHerrPunto : ctrHerramientas
-    {               public override event HerramientaDelegate FinalizaHerramienta;
+    {
+        public override event HerramientaDelegate FinalizaHerramienta;
         public override event HerramientaDelegate AgregaObjetoTemporal;
         public override event MensajeDel MuestraMensaje;
         private objGraficoPunto PuntoTemp = new objGraficoPunto();
