@@ -110,6 +110,7 @@ namespace CADLienzo
                     s = 1;
                 else
                     s = 2;
+                if (a < 0) a = 0; // tangente dentro de la tolerancia
                 x1 = p;
                 x2 = p;
                 y1 = (float)Math.Round(Circulo.K - (float)Math.Sqrt(a), decimales);

@@ -160,8 +160,8 @@ namespace CADLienzo
         public override void MouseMove(PointF P)
         {
             double dif,dif2;
-            dif2 = Conv.ConvertAnchoToWorld(5);
-            dif = Conv.ConvertAltoToWorld(5);
+            dif = Conv.ConvertAnchoToWorld(5);
+            dif2 = Conv.ConvertAltoToWorld(5);
             PuntoTemp.punto = P;
             objRec.color = Color.White;
             objRec.puntoInicial = new objGraficoPunto(P.X - (float)dif , P.Y - (float)dif2);
@@ -177,10 +177,10 @@ namespace CADLienzo
             double dif, dif2;            
             dif = Conv.ConvertAnchoToWorld(5);
             dif2 = Conv.ConvertAltoToWorld(5);
-            PointF P1 = new PointF(P.X-(float)dif, P.Y-(float)dif);
-            PointF P2 = new PointF(P.X + (float)dif, P.Y + (float)dif);
-            PointF P3 = new PointF(P.X - (float)dif2, P.Y + (float)dif);
-            PointF P4 = new PointF(P.X + (float)dif2, P.Y - (float)dif);
+            PointF P1 = new PointF(P.X-(float)dif, P.Y-(float)dif2);
+            PointF P2 = new PointF(P.X + (float)dif, P.Y + (float)dif2);
+            PointF P3 = new PointF(P.X - (float)dif, P.Y + (float)dif2);
+            PointF P4 = new PointF(P.X + (float)dif, P.Y - (float)dif2);
             objLinea obj1 = new objLinea(P1, P2);
             objLinea obj2 = new objLinea(P3, P4);
             lstObjGrafico.Clear();

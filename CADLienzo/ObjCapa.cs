@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Collections;
 using System.Drawing;
@@ -249,8 +250,8 @@ namespace CADLienzo
 			XmlAttribute xmlatY = Padre.CreateAttribute("Y");
 			XmlAttribute xmlatID = Padre.CreateAttribute("ID");
 
-			xmlatX.Value = punto.X.ToString();
-			xmlatY.Value = punto.Y.ToString();
+			xmlatX.Value = punto.X.ToString(CultureInfo.InvariantCulture);
+			xmlatY.Value = punto.Y.ToString(CultureInfo.InvariantCulture);
 			xmlatID.Value = ID.ToString();
 
 			
@@ -267,8 +268,9 @@ namespace CADLienzo
 		
 		public objGraficoPunto(XmlElement xmle)
 		{
-			this.punto.X = (float) Convert.ToDouble(xmle.Attributes["X"].Value);
-			this.punto.Y= (float) Convert.ToDouble(xmle.Attributes["Y"].Value);
+			this.punto.X = (float) Convert.ToDouble(xmle.Attributes["X"].Value, CultureInfo.InvariantCulture);
+			this.punto.Y= (float) Convert.ToDouble(xmle.Attributes["Y"].Value, CultureInfo.InvariantCulture);
+			this.ID = Convert.ToInt32(xmle.Attributes["ID"].Value);
 		}
 			
 	
@@ -289,7 +291,7 @@ namespace CADLienzo
 		{
 			this.CalCoordDispositivo(Conv);
 			
-			e.FillRectangle(new SolidBrush(Color.White),new Rectangle(this.Dpunto.X-2,this.Dpunto.Y-2,ancho,ancho));
+			e.FillRectangle(Brushes.White,new Rectangle(this.Dpunto.X-2,this.Dpunto.Y-2,ancho,ancho));
 		}
 		public override void CalCoordDispositivo(ObjConversion Conv)
 		{
@@ -359,6 +361,7 @@ namespace CADLienzo
 				p.DashStyle	= System.Drawing.Drawing2D.DashStyle.Dot;
 			
 			e.DrawLine(p,this.puntoInicial.Dpunto,this.puntoFinal.Dpunto);
+			p.Dispose();
 		}
 		
 		public override void CalCoordDispositivo(ObjConversion Conv)
@@ -480,6 +483,7 @@ namespace CADLienzo
 			if(this.Seleccion)			
 				p.DashStyle	= System.Drawing.Drawing2D.DashStyle.Dot;
 			e.DrawRectangle(p,tmpX1,tmpY1,tmpX2-tmpX1,tmpY2-tmpY1);
+			p.Dispose();
 		}
 
 		private void IntercambiaValores(ref int valor1,ref int valor2)

@@ -71,6 +71,9 @@ namespace CADLienzo
 				{
 					if (objl.Pertenece(pinter) && arr_lineas[i].Pertenece(pinter))
 					{
+						// una esquina la dan dos lados: se cuenta una vez
+						if (cont_inter==1 && Geometria.Distancia2Puntos(pinter,pinter1a,objl.decimales)==0)
+							continue;
 						cont_inter++;
 						if (cont_inter==1)
 							pinter1a=pinter;

@@ -61,7 +61,7 @@ namespace CADLienzo
         {
             if (Puntoref)
             {
-                Pen LapRef = new Pen(new SolidBrush(Color.GreenYellow), 2);
+                Pen LapRef = new Pen(Color.GreenYellow, 2);
                 switch (TipoRef)
                 {
                     case TipoReferencia.CENTRO:
@@ -81,6 +81,7 @@ namespace CADLienzo
                         g.DrawLine(LapRef, PRef.X - 6, PRef.Y + 6, PRef.X + 6, PRef.Y - 6);
                         break;
                 }
+                LapRef.Dispose();
             }
         }
 
@@ -324,8 +325,10 @@ namespace CADLienzo
                     objGraficoPunto[] pint = null;
                     // si es el mismo objeto, no hacemos nada y continuamos.
                     if (objg == objn) { continue; }
-                    // Calculamos la interseccion y agregamos cada punto como referencia de interseccion
-                    if (ObjInter.Interseccion(objg, objn, ref pint, decimales))
+                    // Calculamos la interseccion y agregamos cada punto como referencia de interseccion,
+                    // salvo si ya se agregaron al agregar el otro objeto (Regenera los agrega todos)
+                    if (ObjInter.Interseccion(objg, objn, ref pint, decimales) &&
+                        !PuntosRef.Exists(r => r.IDObjeto1 == objn.ID && r.IDObjeto2 == objg.ID))
                     {
                         foreach (objGraficoPunto p in pint)
                         {

@@ -8,6 +8,8 @@ namespace CADLienzo {
 			if(disposing && (components != null)) {
 				components.Dispose();
 			}
+			if(disposing && lienzo != null)
+				lienzo.Dispose();
 			base.Dispose(disposing);
 		}
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -147,10 +148,10 @@ namespace CADLienzo {
 			apuntes.Attributes.Append(atr);
 
 			atr = doc.CreateAttribute("Alto");
-			atr.Value = AltoPaginaWorld.ToString();
+			atr.Value = AltoPaginaWorld.ToString(CultureInfo.InvariantCulture);
 			apuntes.Attributes.Append(atr);
 			atr = doc.CreateAttribute("Ancho");
-			atr.Value = AnchoPaginaWorld.ToString();
+			atr.Value = AnchoPaginaWorld.ToString(CultureInfo.InvariantCulture);
 			apuntes.Attributes.Append(atr);
 
 			atr = doc.CreateAttribute("IDS");
@@ -169,8 +170,8 @@ namespace CADLienzo {
 			if(doc.DocumentElement.Name != "LANVENOR")
 				MessageBox.Show("No parece un Archivo Valido");
 			else {
-				AnchoPagina = Convert.ToDouble(doc.DocumentElement.Attributes["Ancho"].Value);
-				AltoPagina = Convert.ToDouble(doc.DocumentElement.Attributes["Alto"].Value);
+				AnchoPagina = Convert.ToDouble(doc.DocumentElement.Attributes["Ancho"].Value, CultureInfo.InvariantCulture);
+				AltoPagina = Convert.ToDouble(doc.DocumentElement.Attributes["Alto"].Value, CultureInfo.InvariantCulture);
 		
 				Unidad = (Unidades)Enum.Parse(typeof(Unidades), doc.DocumentElement.Attributes["Unidades"].Value);
 				
@@ -221,6 +222,7 @@ namespace CADLienzo {
 					DibujaGrid(tmpg, VentanaVista);
 
 				lstCapas.Dibuja(tmpg, Conv, false);
+				tmpg.Dispose();
 				if(ObjNuevo) {
 					foreach(objGrafico og in objn) {//aqui agregar las referencias
 						LReferencias.AgregaObjeto(og);
@@ -268,16 +270,16 @@ namespace CADLienzo {
 			int yf = VentanaVista.Y + VentanaVista.Height;
 			if(yf > AltoPaginaPixeles)
 				yf = AltoPaginaPixeles;
-			e.FillRectangle(new SolidBrush(Color.Black), x, y, xf - x, yf - y);
+			e.FillRectangle(Brushes.Black, x, y, xf - x, yf - y);
 		}
 		private void DibujaBorde(Graphics e, Rectangle VentanaVista) {
-			e.FillRectangle(new SolidBrush(Color.LightGray), 0, -1 * AltoMargenPixeles, AnchoPaginaPixeles, AltoMargenPixeles);
-			e.FillRectangle(new SolidBrush(Color.LightGray), -1 * AnchoMargenPixeles, -1 * AltoMargenPixeles, AnchoMargenPixeles, AltoPaginaPixeles + 2 * AltoMargenPixeles);
-			e.FillRectangle(new SolidBrush(Color.LightGray), AnchoPaginaPixeles, -1 * AltoMargenPixeles, AnchoMargenPixeles, AltoPaginaPixeles + 2 * AltoMargenPixeles);
-			e.FillRectangle(new SolidBrush(Color.LightGray), 0, AltoPaginaPixeles, AnchoPaginaPixeles, AltoMargenPixeles);
+			e.FillRectangle(Brushes.LightGray, 0, -1 * AltoMargenPixeles, AnchoPaginaPixeles, AltoMargenPixeles);
+			e.FillRectangle(Brushes.LightGray, -1 * AnchoMargenPixeles, -1 * AltoMargenPixeles, AnchoMargenPixeles, AltoPaginaPixeles + 2 * AltoMargenPixeles);
+			e.FillRectangle(Brushes.LightGray, AnchoPaginaPixeles, -1 * AltoMargenPixeles, AnchoMargenPixeles, AltoPaginaPixeles + 2 * AltoMargenPixeles);
+			e.FillRectangle(Brushes.LightGray, 0, AltoPaginaPixeles, AnchoPaginaPixeles, AltoMargenPixeles);
 		}
 		private void DibujaGrid(Graphics e, Rectangle VentanaVista) {
-			SolidBrush b = new SolidBrush(Color.White);
+			Brush b = Brushes.White;
 			double x = Conv.ConvertAnchoToWorld(VentanaVista.X);
 			if(x < 0)
 				x = 0;

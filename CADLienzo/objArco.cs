@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Xml;
 using System.Windows.Forms;
 
@@ -40,9 +41,9 @@ namespace CADLienzo
             XmlAttribute ID = Padre.CreateAttribute("ID");
             ID.Value = this.ID.ToString();
             ret.Attributes.Append(ID);
-            ATRadio.Value = radio.ToString();
-            ATAngIni.Value = anguloinicial.ToString();
-            ATAngAv.Value = anguloavance.ToString();
+            ATRadio.Value = radio.ToString(CultureInfo.InvariantCulture);
+            ATAngIni.Value = anguloinicial.ToString(CultureInfo.InvariantCulture);
+            ATAngAv.Value = anguloavance.ToString(CultureInfo.InvariantCulture);
             ret.AppendChild(centro.CreateNode(Padre));
 
             ret.Attributes.Append(ATRadio);
@@ -59,9 +60,9 @@ namespace CADLienzo
         {
             tipo = TipoObjetoGrafico.ARCO;
             ID = Convert.ToInt32(xmle.Attributes["ID"].Value);
-            radio = (float)Convert.ToDouble(xmle.Attributes["Radio"].Value);
-            anguloinicial = (float)Convert.ToDouble(xmle.Attributes["AnguloInicial"].Value);
-            anguloavance = (float)Convert.ToDouble(xmle.Attributes["AnguloAvance"].Value);
+            radio = (float)Convert.ToDouble(xmle.Attributes["Radio"].Value, CultureInfo.InvariantCulture);
+            anguloinicial = (float)Convert.ToDouble(xmle.Attributes["AnguloInicial"].Value, CultureInfo.InvariantCulture);
+            anguloavance = (float)Convert.ToDouble(xmle.Attributes["AnguloAvance"].Value, CultureInfo.InvariantCulture);
             centro = new objGraficoPunto((XmlElement)xmle.ChildNodes[0]);
             CargaParametros(centro.punto, radio);
         }
@@ -75,6 +76,7 @@ namespace CADLienzo
 
             e.DrawArc(pen, puntoInicial.Dpunto.X, puntoInicial.Dpunto.Y, Math.Abs(puntoFinal.Dpunto.X - puntoInicial.Dpunto.X),
                Math.Abs(puntoFinal.Dpunto.Y - puntoInicial.Dpunto.Y), GDIanguloinicial, GDIanguloavance);
+            pen.Dispose();
         }
         public override void CalCoordDispositivo(ObjConversion Conv)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Xml;
 using System.Windows.Forms;
 
@@ -29,7 +30,7 @@ namespace CADLienzo
         {
             tipo = TipoObjetoGrafico.CIRCULO;
             ID = Convert.ToInt32(xmle.Attributes["ID"].Value);
-            Radio = (float)Convert.ToDouble(xmle.Attributes["Radio"].Value);
+            Radio = (float)Convert.ToDouble(xmle.Attributes["Radio"].Value, CultureInfo.InvariantCulture);
             Centro = new objGraficoPunto((XmlElement)xmle.ChildNodes[0]);
             CargaParametros(Centro.punto, Radio);
 
@@ -42,7 +43,7 @@ namespace CADLienzo
             XmlAttribute ID = Padre.CreateAttribute("ID");
             ID.Value = this.ID.ToString();
             ret.Attributes.Append(ID);
-            ATRadio.Value = Radio.ToString();
+            ATRadio.Value = Radio.ToString(CultureInfo.InvariantCulture);
             ret.AppendChild(Centro.CreateNode(Padre));
             ret.Attributes.Append(ATRadio);
             return ret;
@@ -55,6 +56,7 @@ namespace CADLienzo
             if (Seleccion)
                 pen.DashStyle = DashStyle.Dot;
             e.DrawEllipse(pen, puntoInicial.Dpunto.X, puntoInicial.Dpunto.Y, puntoFinal.Dpunto.X - puntoInicial.Dpunto.X, puntoFinal.Dpunto.Y - puntoInicial.Dpunto.Y);
+            pen.Dispose();
         }
         public override void CalCoordDispositivo(ObjConversion Conv)
         {

@@ -35,6 +35,8 @@ namespace InventA.Tests
             Assert.Equal(new PointF(3, 4), p2);
 
             Assert.Equal(1, Geometria.GInterseccionRectaCirculo(c, new GRecta(new PointF(5, -10), new PointF(5, 10)), ref p1, ref p2, 3));
+            Assert.Equal(1, Geometria.GInterseccionRectaCirculo(c, new GRecta(new PointF(5.005f, -10), new PointF(5.005f, 10)), ref p1, ref p2, 3));
+            Assert.Equal(new PointF(5.005f, 0), p1);
             Assert.Equal(0, Geometria.GInterseccionRectaCirculo(c, new GRecta(new PointF(6, -10), new PointF(6, 10)), ref p1, ref p2, 3));
         }
 

@@ -128,6 +128,33 @@ namespace InventA.Tests
         }
 
         [Fact]
+        public void SelObj_caja_y_cruz_con_escala_distinta_en_X_y_en_Y()
+        {
+            ObjConversion conv = new ObjConversion(96, -48);
+            conv.Unidad = Unidades.cm;
+            conv.Zoom = 100;
+            ArrayListCapas capas = new ArrayListCapas();
+            capas.AgregaCapa("Capa1", true, true, Color.Red, false);
+            objLinea horizontal = new objLinea(new PointF(0, 1.2f), new PointF(2, 1.2f));
+            objLinea vertical = new objLinea(new PointF(1.2f, 0), new PointF(1.2f, 2));
+            capas.AgregarObjeto(horizontal);
+            capas.AgregarObjeto(vertical);
+            ctrHerrSelObj sel = new ctrHerrSelObj() { Conv = conv, lstCapas = capas };
+            List<objGrafico> caja = null, elegidos = null;
+            sel.AgregaObjetoTemporal += (l, c) => caja = l;
+            sel.FinalizaHerramienta += (l, c) => elegidos = l;
+            sel.MuestraMensaje += m => { };
+            sel.IniciaHerramienta();
+
+            // 5 px son 0.132 en X y 0.265 en Y
+            sel.MouseMove(new PointF(1, 1));
+            objRectangulo r = (objRectangulo)caja.Single();
+            Assert.Equal(new[] { 0.26, 0.53 }, new[] { Math.Round(r.puntoFinal.punto.X - r.puntoInicial.punto.X, 2), Math.Round(r.puntoFinal.punto.Y - r.puntoInicial.punto.Y, 2) });
+            sel.MouseClick(new PointF(1, 1));
+            Assert.Equal(new[] { horizontal }, elegidos);
+        }
+
+        [Fact]
         public void Borrar_Enter_borra_lo_elegido_y_Esc_cancela()
         {
             using (Escena e = new Escena())

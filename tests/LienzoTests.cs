@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using CADLienzo;
 using Xunit;
 
@@ -141,6 +143,26 @@ namespace InventA.Tests
             objRectangulo r = (objRectangulo)c2[1];
             Assert.Equal(new[] { new PointF(10, 20), new PointF(30, 40) }, new[] { r.puntoInicial.punto, r.puntoFinal.punto });
             Assert.Equal(4, r.ID);
+
+            // Guardado con coma decimal y leído con punto decimal, las medidas no cambian
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+            lienzo.AnchoPagina = 200.5;
+            lienzo.AgregaObjetos(new List<objGrafico> { ObjetosTests.Circulo(50.5f, 60, 7.5f) }, id1);
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
+                lienzo.SalvarXML(archivo);
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                leido.LoadFromXML(archivo);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
+                File.Delete(archivo);
+            }
+            Assert.Equal(200.5, leido.AnchoPagina);
+            c = (objCirculo)((objCapa)leido.lstCapas[0])[2];
+            Assert.Equal(new object[] { new PointF(50.5f, 60), 7.5f }, new object[] { c.Centro.punto, c.Radio });
         }
     }
 }

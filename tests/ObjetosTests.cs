@@ -50,6 +50,7 @@ namespace InventA.Tests
             Assert.Equal(new[] { "5;8" }, Inter(arco, vertical));
             Assert.Equal(new[] { "2;5", "8;5" }, Inter(horizontal, rect));
             Assert.Equal(new[] { "2;5", "8;5" }, Inter(rect, horizontal));
+            Assert.Equal(new[] { "2;2", "5;8" }, Inter(new objLinea(new PointF(1, 0), new PointF(6, 10)), rect));
             Assert.Equal(new[] { "6.5;2.4", "6.5;7.6" }, Inter(circulo, circulo2));
             Assert.Equal(new[] { "6.5;7.6" }, Inter(arco, circulo2));
             Assert.Equal(new[] { "6.5;7.6" }, Inter(circulo2, arco));
